@@ -8,6 +8,7 @@ namespace Selteno.Util
     [Flags]
     public enum ReaderControllerFlag
     {
+        Reset = 0,
         ConnectedReadersFlag = 1,
         EventsFlag = 2
     }

@@ -14,6 +14,7 @@ namespace Selteno.Util
         public static short DefaultLockTriggerTime = 5; //Domyślny czas wyzwolenia zamka
         public static short DefaultDoorOpenMaxTime = 10; //Domyślny maksymalny czas otwarcia drzwi
 
+        public static int[] RegCommandAddress = { 1, 1, 1 };  //rejestr komend: address, count, dataSize
         public static int[] RegStatusAddress = { 10, 1, 1 };  //status czytnika: address, count, dataSize
 
         /// <summary>

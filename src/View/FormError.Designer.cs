@@ -63,7 +63,7 @@ namespace Selteno.View
             // 
             // btDetails
             // 
-            this.btDetails.Image = Resources.bullet_arrow_down11;
+            this.btDetails.Image = global::Selteno.Properties.Resources.bullet_arrow_down11;
             this.btDetails.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btDetails.Location = new System.Drawing.Point(40, 70);
             this.btDetails.Name = "btDetails";

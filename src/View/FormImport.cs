@@ -130,10 +130,10 @@ namespace Selteno.View
                 {
                     // Predicts the next Person IDs from SQLite's AUTOINCREMENT counter; this holds
                     // only if nothing else inserts into Person between this query and the inserts.
-                    // When Person has had no rows yet there is no sqlite_sequence row,
-                    // FirstOrDefault yields 0, and cards would point at PersonID 0.
+                    // When Person has had no rows yet there is no sqlite_sequence row, and the
+                    // first ID is 1.
                     const string sqlIndex = "SELECT seq+1 FROM sqlite_sequence WHERE name = 'Person'";
-                    var personId = model.Database.SqlQuery<int>(sqlIndex).FirstOrDefault();
+                    var personId = model.Database.SqlQuery<int>(sqlIndex).DefaultIfEmpty(1).First();
                     var personRows = new List<object[]>();
                     var cardRows = new List<object[]>();
 

@@ -372,7 +372,9 @@ namespace Selteno.View
                 var ports = FindControllers(false, true, p.PortNumList, p.BaudRateList, p.MinDevNumber, p.MaxDevNumber);
                 if (ports.Count > 0)
                 {
-                    // Only the port part of the first "COM<port>/<baud>/<address>" result is used.
+                    // Only the port part of the first "COM<port>/<baud>/<address>" result is used;
+                    // a port that the system does not list (Mono lists only /dev names) is added.
+                    if (!cmbComPort.Items.Contains(ports[0].Split('/')[0])) cmbComPort.Items.Add(ports[0].Split('/')[0]);
                     cmbComPort.Text = ports[0].Split('/')[0];
                 }
             }
@@ -1068,12 +1070,12 @@ INSERT INTO CardInReader (ReaderID, CardID) VALUES ({0}, {1});", readerId, cardI
                     // the CardInReader rows built below refer to IDs the inserts are expected to
                     // receive. This holds only if both tables get consecutive AUTOINCREMENT IDs
                     // and nothing else inserts between here and the batch. With no sequence row
-                    // yet (empty table), FirstOrDefault yields 0.
+                    // yet (empty table), the first ID is 1.
                     string strCmd = @"SELECT seq+1 FROM sqlite_sequence WHERE name = 'Person'";
-                    int personId = context.Database.SqlQuery<Int32>(strCmd).FirstOrDefault();
+                    int personId = context.Database.SqlQuery<Int32>(strCmd).DefaultIfEmpty(1).First();
 
                     strCmd = @"SELECT seq+1 FROM sqlite_sequence WHERE name = 'Card'";
-                    int cardId = context.Database.SqlQuery<Int32>(strCmd).FirstOrDefault();
+                    int cardId = context.Database.SqlQuery<Int32>(strCmd).DefaultIfEmpty(1).First();
 
                     string insPersons = "";
                     string insCards = "";
@@ -1153,6 +1155,12 @@ VALUES ({0}, '{1}');", readerId, cardId);
         #endregion // Button actions
 
         #region Other control actions
+
+        //========================================================================
+        private void cmbComPort_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            _comPort = cmbComPort.Text;
+        }
 
         //========================================================================
         private void tcReader_SelectedIndexChanged(object sender, EventArgs e)

@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Selteno.Util
+{
+    public static class ModbusCommon
+    {
+        /// <summary>
+        /// Pause in ms between writing a request and reading its answer; FormMain sets it from the
+        /// options.
+        /// </summary>
+        public static int WriteReadSleepTime = 50;
+
+        public enum BaudRate
+        {
+            Br9600,
+            Br19200,
+            Br38400,
+            Br57600,
+            Br115200
+        }
+
+        public static readonly Dictionary<BaudRate, int> BaudRateValues = new Dictionary<BaudRate, int>
+        {
+            { BaudRate.Br9600, 9600 },
+            { BaudRate.Br19200, 19200 },
+            { BaudRate.Br38400, 38400 },
+            { BaudRate.Br57600, 57600 },
+            { BaudRate.Br115200, 115200 }
+        };
+
+        public static long HexStr2Long(string hex)
+        {
+            return Convert.ToInt64(hex, 16);
+        }
+
+        /// <summary>
+        /// Two hex digits a character, up to the first NUL.
+        /// </summary>
+        public static string HexStr2Char(string hex)
+        {
+            var chars = Enumerable.Range(0, hex.Length / 2).Select(i => (char)Convert.ToByte(hex.Substring(2 * i, 2), 16));
+            return new string(chars.TakeWhile(c => c != '\0').ToArray());
+        }
+
+        /// <summary>
+        /// Four binary digits a hex digit, most significant bit first: "A5" gives "10100101".
+        /// </summary>
+        public static string Hex2Binary(string hex)
+        {
+            return string.Concat(hex.Select(h => Convert.ToString(Convert.ToInt32(h.ToString(), 16), 2).PadLeft(4, '0')));
+        }
+
+        public static T NumToEnum<T>(int value)
+        {
+            return (T)Enum.ToObject(typeof(T), value);
+        }
+    }
+}
