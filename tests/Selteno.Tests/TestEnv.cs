@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Selteno.Util;
+
+namespace Selteno.Tests
+{
+    /// <summary>
+    /// A fresh database made from the schema, joined to the program as FormMain joins it, and
+    /// the program's reader controller.
+    /// </summary>
+    public static class TestEnv
+    {
+        public static readonly string RepoFolder = FindRepoFolder();
+
+        public static string NewDatabase()
+        {
+            var path = Path.Combine(Path.GetTempPath(), "selteno-test-" + Guid.NewGuid().ToString("N") + ".sqlite");
+            using (var connection = new SQLiteConnection("Data Source=" + path))
+            {
+                connection.Open();
+                using (var command = new SQLiteCommand(File.ReadAllText(Path.Combine(RepoFolder, "src", "Data", "Selteno.sql")), connection))
+                    command.ExecuteNonQuery();
+            }
+            Program.SeltenoConnString = DataUtil.GetEntitiesConnection(path).ConnectionString;
+            Program.MainController = new ReaderController();
+            return path;
+        }
+
+        private static string FindRepoFolder()
+        {
+            var folder = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(folder, "stubs")))
+                folder = Path.GetDirectoryName(folder.TrimEnd(Path.DirectorySeparatorChar));
+            return folder;
+        }
+    }
+
+    /// <summary>
+    /// Runs form code on one UI thread and answers the dialogs it opens, as a user would.
+    /// </summary>
+    public static class Ui
+    {
+        /// <summary>
+        /// Runs the action on an STA thread; each message box is answered with the result and
+        /// its text collected; any other dialog is handed to onDialog.
+        /// </summary>
+        public static List<string> Run(Action action, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null)
+        {
+            var messages = new List<string>();
+            Exception error = null;
+            var thread = new Thread(() =>
+            {
+                var handled = new HashSet<Form>();
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !handled.Contains(f)).ToList())
+                    {
+                        var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        if (text != null)
+                        {
+                            handled.Add(form);
+                            messages.Add((string)text.GetValue(form));
+                            form.DialogResult = answer;
+                        }
+                        else if (onDialog != null)
+                        {
+                            handled.Add(form);
+                            onDialog(form);
+                        }
+                    }
+                };
+                timer.Start();
+                try { action(); }
+                catch (Exception ex) { error = ex; }
+                finally { timer.Dispose(); }
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            if (!thread.Join(TimeSpan.FromMinutes(2)))
+                throw new TimeoutException("UI thread did not finish");
+            if (error != null)
+                throw new Exception("UI thread failed", error);
+            return messages;
+        }
+
+        /// <summary>
+        /// Pumps messages until the condition holds or the time is up.
+        /// </summary>
+        public static bool WaitFor(Func<bool> condition, int milliseconds = 10000)
+        {
+            var end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!condition())
+            {
+                if (DateTime.Now > end) return false;
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return true;
+        }
+
+        public static T Get<T>(object form, string name)
+        {
+            return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(form);
+        }
+
+        /// <summary>
+        /// Clicks the named button or menu item of the form.
+        /// </summary>
+        public static void Click(object form, string name)
+        {
+            var control = Get<object>(form, name);
+            if (control is Button button) button.PerformClick();
+            else ((ToolStripItem)control).PerformClick();
+        }
+    }
+}
