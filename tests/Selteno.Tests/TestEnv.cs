@@ -56,30 +56,8 @@ namespace Selteno.Tests
             Exception error = null;
             var thread = new Thread(() =>
             {
-                var handled = new HashSet<Form>();
-                var timer = new System.Windows.Forms.Timer { Interval = 100 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !handled.Contains(f)).ToList())
-                    {
-                        var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        if (text != null)
-                        {
-                            handled.Add(form);
-                            messages.Add((string)text.GetValue(form));
-                            form.DialogResult = answer;
-                        }
-                        else if (onDialog != null)
-                        {
-                            handled.Add(form);
-                            onDialog(form);
-                        }
-                    }
-                };
-                timer.Start();
-                try { action(); }
+                try { RunWithTimer(action, answer, onDialog, messages); }
                 catch (Exception ex) { error = ex; }
-                finally { timer.Dispose(); }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -88,6 +66,33 @@ namespace Selteno.Tests
             if (error != null)
                 throw new Exception("UI thread failed", error);
             return messages;
+        }
+
+        private static void RunWithTimer(Action action, DialogResult answer, Action<Form> onDialog, List<string> messages)
+        {
+            var handled = new HashSet<Form>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !handled.Contains(f)).ToList())
+                {
+                    var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null)
+                    {
+                        handled.Add(form);
+                        messages.Add((string)text.GetValue(form));
+                        form.DialogResult = answer;
+                    }
+                    else if (onDialog != null)
+                    {
+                        handled.Add(form);
+                        onDialog(form);
+                    }
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Dispose(); }
         }
 
         /// <summary>
