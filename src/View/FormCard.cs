@@ -268,6 +268,9 @@ namespace Selteno.View
             try
             {
                 _saveResult = SaveData();
+                // Mono closes a dialog when its button's DialogResult is set, before this handler
+                // runs; once saved, the close is asked for again.
+                if (_saveResult) DialogResult = DialogResult.OK;
             }
             catch (Exception exception)
             {
@@ -281,6 +284,7 @@ namespace Selteno.View
             // Cancel marks the result as done only so the closing handler lets the form close;
             // nothing is saved.
             _saveResult = true;
+            DialogResult = DialogResult.Cancel;
         }
 
         private void FormCard_FormClosing(object sender, FormClosingEventArgs e)

@@ -171,6 +171,9 @@ namespace Selteno.View
             try
             {
                 _saveResult = SaveData();
+                // Mono closes a dialog when its button's DialogResult is set, before this handler
+                // runs; once saved, the close is asked for again.
+                if (_saveResult) DialogResult = DialogResult.OK;
             }
             catch (Exception ex)
             {
@@ -183,6 +186,7 @@ namespace Selteno.View
         {
             // Lets the dialog close without saving.
             _saveResult = true;
+            DialogResult = DialogResult.Cancel;
         }
 
         private void FormEvent_FormClosing(object sender, FormClosingEventArgs e)

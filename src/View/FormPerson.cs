@@ -82,11 +82,15 @@ namespace Selteno.View
         private void btOK_Click(object sender, EventArgs e)
         {
             _saveResult = SaveData();
+            // Mono closes a dialog when its button's DialogResult is set, before this handler
+            // runs; once saved, the close is asked for again.
+            if (_saveResult) DialogResult = DialogResult.OK;
         }
 
         private void btCancel_Click(object sender, EventArgs e)
         {
             _saveResult = true;
+            DialogResult = DialogResult.Cancel;
         }
 
         private void FormPerson_FormClosing(object sender, FormClosingEventArgs e)

@@ -3,12 +3,15 @@
 # It is not the device's firmware: a small Modbus RTU slave on a pseudo-terminal that holds the
 # registers of /work/shared/reader-protocol.md in memory and acts on them.
 #
-# Start (from the directory the program runs in, when a COMx link is wanted):
-#   gcc -shared -fPIC -O2 -o stubs/reader/ptyserial.so stubs/reader/ptyserial.c -ldl
-#   python3 stubs/reader/reader.py [--link /dev/ttyUSB0] [--link COM3] [--id 20HEX] [--address 1]
-#   LD_PRELOAD=$PWD/stubs/reader/ptyserial.so mono Selteno.exe      (in another terminal)
-# Type a card code in hex and Enter to present a card. Ctrl-C (or SIGTERM) stops it and removes
-# its links; end of standard input does not.
+# Start (S = this directory, /work/main/stubs/reader):
+#   gcc -shared -fPIC -O2 -o $S/ptyserial.so $S/ptyserial.c -ldl          (once)
+#   python3 $S/reader.py                      links /dev/ttyUSB0 (needs write access to /dev)
+#   python3 $S/reader.py --link /dev/ttyUSB0 --link COM3   run in the program's working
+#       directory: Mono opens a port named COM3 as the file COM3 there
+#   options: --id <20 hex digits> (processor ID), --address <n> (Modbus address, default 1)
+#   then, in another terminal:  LD_PRELOAD=$S/ptyserial.so mono Selteno.exe
+# Type a card code in hex and Enter to present a card. SIGINT (Ctrl-C) or SIGTERM stops it and
+# removes its links; end of standard input does not (it may be started in the background).
 #
 # Choices (where the protocol doc leaves things open):
 # - Blocks: command 1, status 10, indexes 20-21, event 100-117, code window 200-311,
@@ -35,6 +38,7 @@ EMPTY = [0xFFFF] * SLOT
 MD5_FACTOR = bytes(16)                      # ReaderUtil.Md5Factor
 DEFAULT_CONFIG = [0x0100, 0, 50, 100] + [0] * 12 + [0]   # Wiegand 1, 5.0 s, 10.0 s
 DOOR, MANUAL, LOCK, ALARM = 1, 2, 4, 8      # IoStateMask bits, ReaderStatusMask order
+CARD_BITS = 'known unknown master special exit entry released'.split()   # CodeStateMask
 KNOWN, UNKNOWN, MASTER, SPECIAL, EXIT, ENTRY, RELEASED = (1 << i for i in range(7))
 BLOCKS = {'command': (1, 1), 'status': (10, 1), 'index': (20, 2), 'event': (100, 18),
           'codes': (200, 112), 'config': (600, 17), 'password': (700, 8),
@@ -44,9 +48,7 @@ COMMANDS = {0xFC30: 'codes clear', 0xFD30: 'configuration save', 0xFD31: 'restor
 
 
 class ModbusError(Exception):
-    def __init__(self, code, why):
-        super().__init__(why)
-        self.code, self.why = code, why
+    """A refused request: args are the exception code and the reason logged."""
 
 
 def crc16(data):
@@ -70,8 +72,8 @@ def to_int(words):
     return n
 
 
-def words_of(n):
-    return [(n >> s) & 0xFFFF for s in (48, 32, 16, 0)]
+def is_hex(text, most):
+    return 0 < len(text) <= most and all(c in '0123456789abcdefABCDEF' for c in text)
 
 
 def log(text):
@@ -222,11 +224,10 @@ class Reader:
         if slot or self.config[0] & 0xFF == 1:
             state |= RELEASED
             self.release_lock()
-        counter = (self.event[1] + 1) & 0xFF
-        self.event[1:] = [state << 8 | counter] + words_of(code) + (slot[4:] if slot else [0] * 12)
-        names = [n for n, b in (('known', KNOWN), ('unknown', UNKNOWN), ('master', MASTER),
-                                ('special', SPECIAL), ('entry', ENTRY), ('exit', EXIT),
-                                ('released', RELEASED)) if state & b]
+        counter = ((self.event[1] & 0xFF) + 1) & 0xFF
+        words = [(code >> s) & 0xFFFF for s in (48, 32, 16, 0)]
+        self.event[1:] = [state << 8 | counter] + words + (slot[4:] if slot else [0] * 12)
+        names = [n for i, n in enumerate(CARD_BITS) if state >> i & 1]
         log('card %010X %s (counter %d, mask %02X)' % (code, ' '.join(names), counter, state))
 
 
@@ -257,8 +258,8 @@ def serve(reader, frame, address):
             what = 'function %d' % fn
             raise ModbusError(1, 'unknown function')
     except ModbusError as e:
-        log('refused %s (%s)' % (what, e.why))
-        return with_crc(bytes([address, fn | 0x80, e.code]))
+        log('refused %s (%s)' % (what, e.args[1]))
+        return with_crc(bytes([address, fn | 0x80, e.args[0]]))
     log(what + (': ' + note if note else ''))
     return with_crc(body)
 
@@ -308,30 +309,24 @@ def main():
     ap.add_argument('--id', default='0A1B2C3D4E5F60718293', help='processor ID, 20 hex digits')
     ap.add_argument('--address', type=int, default=1, help='Modbus device address')
     args = ap.parse_args()
-    if len(args.id) != 20 or any(c not in '0123456789abcdefABCDEF' for c in args.id):
+    if len(args.id) != 20 or not is_hex(args.id, 20):
         ap.error('--id takes 20 hex digits')
+    if not 1 <= args.address <= 247:
+        ap.error('--address takes 1-247')
     reader = Reader([int(args.id[i:i + 4], 16) for i in range(0, 20, 4)])
 
     master, slave = os.openpty()
     tty.setraw(slave)
     target = os.ttyname(slave)
-    signal.signal(signal.SIGTERM, lambda *_: sys.exit(0))
+    for sig in (signal.SIGINT, signal.SIGTERM):    # set even when started with them ignored
+        signal.signal(sig, lambda *_: sys.exit(0))
     signal.signal(signal.SIGTTIN, signal.SIG_IGN)   # in the background a terminal read fails
-    try:
-        os.fstat(0)
-        stdin_open = True
-    except OSError:
-        stdin_open = False
-    made = []
+    stdin_open = os.path.exists('/proc/self/fd/0')   # it may be closed altogether
+    buf, line, last_data, made = bytearray(), b'', 0.0, []
     try:
         make_links(args.link or ['/dev/ttyUSB0'], target, made)
-    except BaseException:
-        remove_links(made, target)
-        raise
-    log('reader at address %d on %s, id %s, random %04X; type a card code in hex'
-        % (args.address, target, args.id.upper(), reader.random))
-    buf, line, last_data = bytearray(), b'', 0.0
-    try:
+        log('reader at address %d on %s, id %s, random %04X; type a card code in hex'
+            % (args.address, target, args.id.upper(), reader.random))
         while True:
             waits = [0.5]
             if reader.lock_off_at is not None:
@@ -367,12 +362,10 @@ def main():
                 while b'\n' in line:
                     text, line = line.split(b'\n', 1)
                     text = text.decode(errors='replace').strip()
-                    if text and len(text) <= 16 and all(c in '0123456789abcdefABCDEF' for c in text):
+                    if is_hex(text, 16):
                         reader.card(int(text, 16))
                     else:
                         log('ignored %r: a card code is 1-16 hex digits' % text)
-    except KeyboardInterrupt:
-        pass
     finally:
         remove_links(made, target)
 

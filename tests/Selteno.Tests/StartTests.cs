@@ -9,37 +9,16 @@ using Xunit;
 namespace Selteno.Tests
 {
     /// <summary>
-    /// The start: options in Res.AppFolder, the database, the main window's lists. The options
-    /// file of this machine is kept aside while these run.
+    /// The start: options in Res.AppFolder, the database, the main window's lists.
     /// </summary>
     [Collection("Options file")]
-    public class StartTests : System.IDisposable
+    public class StartTests
     {
-        private static readonly string OptionFile = Path.Combine(Res.AppFolder, Res.OptionFile);
-        private readonly string _saved = File.Exists(OptionFile) ? File.ReadAllText(OptionFile) : null;
-
-        public void Dispose()
-        {
-            if (_saved != null) File.WriteAllText(OptionFile, _saved);
-            else File.Delete(OptionFile);
-        }
-
-        private static ApplicationOptions WriteOptions(string databasePath)
-        {
-            var options = new ApplicationOptions { OptionFilePath = OptionFile };
-            options.SetDefault();
-            options.FindOption(AppUtil.AppOption.DatabasePath).Value = databasePath;
-            options.FindOption(AppUtil.AppOption.CheckConnectedReaders).Value = "False";
-            options.FindOption(AppUtil.AppOption.CheckEvents).Value = "False";
-            options.Save();
-            return options;
-        }
-
         [Fact]
         public void MainWindowLoadsAgainstFreshDatabase()
         {
             var database = TestEnv.NewDatabase();
-            WriteOptions(database);
+            TestEnv.WriteOptions(database);
             var messages = Ui.Run(() =>
             {
                 using (var form = new FormMain())
@@ -59,7 +38,7 @@ namespace Selteno.Tests
         [Fact]
         public void FirstStartWritesDefaultOptions()
         {
-            File.Delete(OptionFile);
+            File.Delete(TestEnv.OptionFile);
             Ui.Run(() =>
             {
                 using (var form = new FormMain())
@@ -68,7 +47,7 @@ namespace Selteno.Tests
                     form.Show();
                 }
             }, DialogResult.OK, dialog => dialog.Close());
-            var options = new ApplicationOptions { OptionFilePath = OptionFile };
+            var options = new ApplicationOptions { OptionFilePath = TestEnv.OptionFile };
             options.Load();
             Assert.EndsWith(Res.DataFile, options.FindOption(AppUtil.AppOption.DatabasePath).Value);
         }
@@ -77,7 +56,7 @@ namespace Selteno.Tests
         public void DatabaseWithoutSchemaShowsErrorAndOpensDatabaseOptions()
         {
             var notSelteno = Path.GetTempFileName();
-            WriteOptions(notSelteno);
+            TestEnv.WriteOptions(notSelteno);
             string page = null;
             var messages = Ui.Run(() =>
             {
@@ -100,7 +79,7 @@ namespace Selteno.Tests
         public void ChangedDatabasePathInOptionsReconnects()
         {
             var good = TestEnv.NewDatabase();
-            WriteOptions(Path.GetTempFileName());
+            TestEnv.WriteOptions(Path.GetTempFileName());
             Ui.Run(() =>
             {
                 using (var form = new FormMain())
@@ -115,7 +94,7 @@ namespace Selteno.Tests
                 path.Text = good;
                 Ui.Click(dialog, "btOK");
             });
-            var options = new ApplicationOptions { OptionFilePath = OptionFile };
+            var options = new ApplicationOptions { OptionFilePath = TestEnv.OptionFile };
             options.Load();
             Assert.Equal(good, options.FindOption(AppUtil.AppOption.DatabasePath).Value);
         }

@@ -6,7 +6,10 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Selteno.Resources;
 using Selteno.Util;
+using Selteno.View;
+using Xunit;
 
 namespace Selteno.Tests
 {
@@ -32,12 +35,58 @@ namespace Selteno.Tests
             return path;
         }
 
+        public static readonly string OptionFile = Path.Combine(Res.AppFolder, Res.OptionFile);
+
+        /// <summary>
+        /// Options of the program pointing at the database, with the readers' checks off.
+        /// </summary>
+        public static ApplicationOptions WriteOptions(string databasePath, bool checkReaders = false)
+        {
+            var options = new ApplicationOptions { OptionFilePath = OptionFile };
+            options.SetDefault();
+            options.FindOption(AppUtil.AppOption.DatabasePath).Value = databasePath;
+            options.FindOption(AppUtil.AppOption.CheckConnectedReaders).Value = checkReaders.ToString();
+            options.FindOption(AppUtil.AppOption.CheckEvents).Value = checkReaders.ToString();
+            options.Save();
+            return options;
+        }
+
+        /// <summary>
+        /// Shows the main window as the program starts it, on the database; call on the UI thread.
+        /// </summary>
+        public static FormMain ShowMainForm(string databasePath, bool checkReaders = false)
+        {
+            WriteOptions(databasePath, checkReaders);
+            Program.MainForm = new FormMain();
+            Program.MainForm.Show();
+            return Program.MainForm;
+        }
+
         private static string FindRepoFolder()
         {
             var folder = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(folder, "stubs")))
                 folder = Path.GetDirectoryName(folder.TrimEnd(Path.DirectorySeparatorChar));
             return folder;
+        }
+    }
+
+    /// <summary>
+    /// Keeps this machine's options file aside while the tests that write it run.
+    /// </summary>
+    [CollectionDefinition("Options file")]
+    public class OptionsFileCollection : ICollectionFixture<OptionsFileFixture>
+    {
+    }
+
+    public class OptionsFileFixture : IDisposable
+    {
+        private readonly string _saved = File.Exists(TestEnv.OptionFile) ? File.ReadAllText(TestEnv.OptionFile) : null;
+
+        public void Dispose()
+        {
+            if (_saved != null) File.WriteAllText(TestEnv.OptionFile, _saved);
+            else File.Delete(TestEnv.OptionFile);
         }
     }
 
@@ -74,7 +123,7 @@ namespace Selteno.Tests
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !handled.Contains(f)).ToList())
+                foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !handled.Contains(f)).ToList())
                 {
                     var text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     if (text != null)
@@ -86,7 +135,8 @@ namespace Selteno.Tests
                     else if (onDialog != null)
                     {
                         handled.Add(form);
-                        onDialog(form);
+                        try { onDialog(form); }
+                        catch (Exception ex) { messages.Add(ex.ToString()); form.Close(); }
                     }
                 }
             };
