@@ -97,7 +97,8 @@ namespace Selteno.Tests
     {
         /// <summary>
         /// Runs the action on an STA thread; each message box is answered with the result and
-        /// its text collected; any other dialog is handed to onDialog.
+        /// its text collected; any other dialog is handed to onDialog, or else closed and its
+        /// type name collected.
         /// </summary>
         public static List<string> Run(Action action, DialogResult answer = DialogResult.OK, Action<Form> onDialog = null)
         {
@@ -132,10 +133,10 @@ namespace Selteno.Tests
                         messages.Add((string)text.GetValue(form));
                         form.DialogResult = answer;
                     }
-                    else if (onDialog != null)
+                    else
                     {
                         handled.Add(form);
-                        try { onDialog(form); }
+                        try { (onDialog ?? (f => { messages.Add(f.GetType().Name); f.Close(); }))(form); }
                         catch (Exception ex) { messages.Add(ex.ToString()); form.Close(); }
                     }
                 }
@@ -158,6 +159,20 @@ namespace Selteno.Tests
                 Thread.Sleep(50);
             }
             return true;
+        }
+
+        /// <summary>
+        /// Answers a file dialog with the path.
+        /// </summary>
+        public static void ChooseFile(Form dialog, string path)
+        {
+            Controls(dialog).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+            ((Button)dialog.AcceptButton).PerformClick();
+        }
+
+        private static IEnumerable<Control> Controls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
         }
 
         public static T Get<T>(object form, string name)
