@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data.SQLite;
 using System.IO;
 using System.Linq;
@@ -20,6 +21,18 @@ namespace Selteno.Tests
     public static class TestEnv
     {
         public static readonly string RepoFolder = FindRepoFolder();
+
+        /// <summary>
+        /// In the test host's domain System.Web is loaded, and once Entity Framework has looked
+        /// for ASP.NET, Mono's configuration system reads web.config; the program reads its
+        /// App.config (mailSettings) through the client configuration system, as it does when
+        /// it runs on its own.
+        /// </summary>
+        public static void UseClientConfiguration()
+        {
+            typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic)
+                .SetValue(null, Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
+        }
 
         public static string NewDatabase()
         {
@@ -136,7 +149,7 @@ namespace Selteno.Tests
                     else
                     {
                         handled.Add(form);
-                        try { (onDialog ?? (f => { messages.Add(f.GetType().Name); f.Close(); }))(form); }
+                        try { (onDialog ?? (f => { messages.Add(f.GetType().Name + f.GetType().GetField("_errorMessage", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f)); f.Close(); }))(form); }
                         catch (Exception ex) { messages.Add(ex.ToString()); form.Close(); }
                     }
                 }
