@@ -1104,7 +1104,8 @@ namespace Selteno.Util
 
                 using (var fcr = new FormCardRead(reader, timeout, comPort, baudRate))
                 {
-                    codeValue = fcr.ShowDialog() == System.Windows.Forms.DialogResult.OK ? fcr.CodeValue : "";
+                    // A cancelled read gives null, which the callers take as "leave the field".
+                    codeValue = fcr.ShowDialog() == System.Windows.Forms.DialogResult.OK ? fcr.CodeValue : null;
                     return true;
                 }
             }
