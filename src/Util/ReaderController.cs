@@ -15,7 +15,8 @@ namespace Selteno.Util
     {
         private const int EventsInterval = 1000; // in ms
 
-        private readonly object _portLock = new object();
+        // The serial ports are the machine's, so one lock serves every controller.
+        private static readonly object PortLock = new object();
         private Thread _thread;
         private DateTime _lastCheck = DateTime.MinValue;
 
@@ -43,7 +44,7 @@ namespace Selteno.Util
 
         public bool ProcessConfigRequest(ref ModbusTransaction transaction)
         {
-            lock (_portLock)
+            lock (PortLock)
             {
                 return transaction.Execute();
             }

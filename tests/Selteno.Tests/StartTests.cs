@@ -38,6 +38,7 @@ namespace Selteno.Tests
         [Fact]
         public void FirstStartWritesDefaultOptions()
         {
+            TestEnv.NewDatabase();
             File.Delete(TestEnv.OptionFile);
             Ui.Run(() =>
             {

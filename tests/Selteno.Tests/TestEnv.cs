@@ -44,6 +44,8 @@ namespace Selteno.Tests
                     command.ExecuteNonQuery();
             }
             Program.SeltenoConnString = DataUtil.GetEntitiesConnection(path).ConnectionString;
+            // A controller that an earlier test started stops polling the ports.
+            if (Program.MainController != null) Program.MainController.ControllerFlag = ReaderControllerFlag.Reset;
             Program.MainController = new ReaderController();
             return path;
         }
