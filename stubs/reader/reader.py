@@ -1,15 +1,14 @@
 #!/usr/bin/env python3
 # reader.py - a stand-in for the Selteno card reader, a device that can't be had here.
 # It is not the device's firmware: a small Modbus RTU slave on a pseudo-terminal that holds the
-# registers of /work/shared/reader-protocol.md in memory and acts on them.
+# registers that the program's Modbus code uses (src/Util/ReaderUtil.cs) in memory and acts on them.
 #
-# Start (S = this directory, /work/main/stubs/reader):
-#   gcc -shared -fPIC -O2 -o $S/ptyserial.so $S/ptyserial.c -ldl          (once)
-#   python3 $S/reader.py                      links /dev/ttyUSB0 (needs write access to /dev)
-#   python3 $S/reader.py --link /dev/ttyUSB0 --link COM3   run in the program's working
+# Start (from the repository root, where ./start.sh runs the program):
+#   python3 stubs/reader/reader.py            links /dev/ttyUSB0 (needs write access to /dev)
+#   python3 stubs/reader/reader.py --link /dev/ttyUSB0 --link COM3   run in the program's working
 #       directory: Mono opens a port named COM3 as the file COM3 there
 #   options: --id <20 hex digits> (processor ID), --address <n> (Modbus address, default 1)
-#   then, in another terminal:  LD_PRELOAD=$S/ptyserial.so mono Selteno.exe
+#   then, in another terminal: ./start.sh (it builds ptyserial.so and preloads it)
 # Type a card code in hex and Enter to present a card. SIGINT (Ctrl-C) or SIGTERM stops it and
 # removes its links; end of standard input does not (it may be started in the background).
 #
