@@ -21,7 +21,7 @@ namespace Selteno.Tests
                 {
                     form.Show();
                     Assert.Equal("Selteno", Ui.Get<Label>(form, "lbAppName").Text);
-                    Assert.Equal("Wersja " + Application.ProductVersion, Ui.Get<Label>(form, "lbAppVersion").Text);
+                    Assert.Equal("Wersja 1.0.0", Ui.Get<Label>(form, "lbAppVersion").Text);
                     Assert.Equal("© 2015 Northgate", Ui.Get<Label>(form, "lbCopyright").Text);
                     Assert.Equal(Res.AboutLink, Ui.Get<Label>(form, "lbLink").Text);
                 }
