@@ -15,7 +15,7 @@ namespace Selteno.View
 
         /// <summary>
         /// codeCounter is the reader's card counter before polling starts; a read is accepted only
-        /// when the counter moves past it.
+        /// when the counter differs from it.
         /// </summary>
         public FormCardRead(Reader reader, int codeCounter, string comPort, int baudRate)
         {
@@ -55,9 +55,9 @@ namespace Selteno.View
             }
 
             // The low byte of register 1 is compared with the counter captured before the dialog
-            // opened; only a higher count means a new card was presented, so a stale code is not
-            // returned.
-            if (modbusTransaction.RegValues != null && modbusTransaction.RegValues[1]%256 > _codeCounter)
+            // opened; any change (the 8-bit counter wraps from 255 to 0, and restarts with the
+            // reader) means a new card was presented, so a stale code is not returned.
+            if (modbusTransaction.RegValues != null && modbusTransaction.RegValues[1]%256 != _codeCounter)
             {
                 // odczyt karty
                 // wartości między REG 02-05, np: 45808 45809 6149 12850

@@ -611,13 +611,17 @@ namespace Selteno.View
                     frmOptions.ShowDialog();
                     AppOptions = frmOptions.AppOptions;
                     ManageChangedOptions(dbPath);
+                    // As at the start: without a working database nothing else is loaded; the
+                    // lists are loaded before the reader list is walked and the controller started.
+                    if (!_databaseOk) return;
 
                     Cursor = Cursors.WaitCursor;
-                    ManageReaderController();
                     // Lets the form repaint before the lists are reloaded.
                     Application.DoEvents();
                     LoadLists();
+                    ManageReaderController();
                     SearchPerson();
+                    Program.MainController.Active = true;
                 }
                 finally
                 {

@@ -223,6 +223,8 @@ namespace Selteno.Tests
             var reader = Seed.Reader("Wejście");
             using (var standIn = new ReaderStandIn(Port))
             {
+                // The reader's 8-bit read counter stands at 255: the next card wraps it to 0.
+                standIn.Present(string.Join("\n", Enumerable.Repeat("1", 255)));
                 var cancel = false;
                 Ui.Run(() =>
                 {

@@ -101,6 +101,41 @@ namespace Selteno.Tests
         }
     }
 
+    [Collection("Options file")]
+    public class OptionsAfterFailedStartTests
+    {
+        [Fact]
+        public void GoodDatabaseInOptionsAfterCancelledStartLoadsListsAndStartsController()
+        {
+            var good = TestEnv.NewDatabase();
+            Seed.Reader("Wejście");
+            TestEnv.WriteOptions(Path.GetTempFileName());
+            var dialogs = 0;
+            var messages = Ui.Run(() =>
+            {
+                using (var form = new FormMain())
+                {
+                    Program.MainForm = form;
+                    form.Show();
+                    Assert.Null(form.Readers);
+                    Ui.Click(form, "btOptions");
+                    Assert.Equal("Wejście", form.Readers.Single().ReaderName);
+                    Assert.True(Program.MainController.Active);
+                }
+            }, DialogResult.OK, dialog =>
+            {
+                // The start's options are cancelled; "Opcje" then gets the good path.
+                if (dialogs++ == 0) { dialog.Close(); return; }
+                var pages = Ui.Get<ListBox>(dialog, "lbPages");
+                pages.SelectedItem = pages.Items.Cast<object>().First(i => i.ToString() == "Baza danych");
+                var path = Ui.Get<Panel>(dialog, "pnOptions").Controls.Cast<Control>().First(p => p.Visible).Controls.OfType<TextBox>().First();
+                path.Text = good;
+                Ui.Click(dialog, "btOK");
+            });
+            Assert.Equal(new[] { Res.DatabaseNotConnected }, messages);
+        }
+    }
+
     public class OptionTests
     {
         [Fact]
