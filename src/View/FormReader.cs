@@ -335,7 +335,7 @@ namespace Selteno.View
                         LastName = s.Person.LastName,
                         FirstName = s.Person.FirstName,
                         DisplayName = s.Person.DisplayName,
-                        ReaderName = s.CardInReaders.Select(r => r.Reader.ReaderName).FirstOrDefault(),
+                        ReaderName = s.CardInReaders.Where(r => r.ReaderID == _readerId).Select(r => r.Reader.ReaderName).FirstOrDefault(),
                         InReader = true
                     });
 

@@ -71,6 +71,27 @@ namespace Selteno.Tests
         }
 
         [Fact]
+        public void AccessTabListsTheCardsOfThisReaderUnderItsName()
+        {
+            var card = Seed.Card("00000000A1", "Nowak");
+            var gate = Seed.Reader("Brama");
+            var office = Seed.Reader("Biuro");
+            Seed.Access(card, gate);
+            Seed.Access(card, office);
+            Seed.Card("00000000B2", "Kowalski");
+            Ui.Run(() =>
+            {
+                using (var form = new FormReader(office.ReaderID))
+                {
+                    form.Show();
+                    Ui.Get<TabControl>(form, "tcReader").SelectedTab = Ui.Get<TabPage>(form, "tpAccess");
+                    Assert.Equal(new[] { "00000000A1 Biuro" },
+                        Ui.Get<ObjectListView>(form, "olvAccess").Objects.Cast<AccessedCard>().Select(r => $"{r.CodeValue} {r.ReaderName}"));
+                }
+            });
+        }
+
+        [Fact]
         public void SettingsAreReadFromTheReaderOnTheChosenPort()
         {
             var reader = Seed.Reader("Wejście");
