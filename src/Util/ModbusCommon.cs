@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text;
 
 namespace Selteno.Util
 {
@@ -11,6 +12,12 @@ namespace Selteno.Util
         /// options.
         /// </summary>
         public static int WriteReadSleepTime = 50;
+
+        /// <summary>
+        /// The reader keeps one byte a character of a user name or password; Polish letters take
+        /// their byte in the Central European code page.
+        /// </summary>
+        public static readonly Encoding CharEncoding = Encoding.GetEncoding(1250);
 
         public enum BaudRate
         {
@@ -36,12 +43,12 @@ namespace Selteno.Util
         }
 
         /// <summary>
-        /// Two hex digits a character, up to the first NUL.
+        /// Two hex digits a character (a byte of CharEncoding), up to the first NUL.
         /// </summary>
         public static string HexStr2Char(string hex)
         {
-            var chars = Enumerable.Range(0, hex.Length / 2).Select(i => (char)Convert.ToByte(hex.Substring(2 * i, 2), 16));
-            return new string(chars.TakeWhile(c => c != '\0').ToArray());
+            var bytes = Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(2 * i, 2), 16));
+            return CharEncoding.GetString(bytes.TakeWhile(b => b != 0).ToArray());
         }
 
         /// <summary>

@@ -178,7 +178,11 @@ namespace Selteno.Util
         {
             lb.Text = option.DisplayName;
 
-            dtp.Value = option.GetValueDateTime();
+            // A value that is not a date gives DateTime.MinValue, below the picker's MinDate: the
+            // picker then keeps its own date.
+            var dateTime = option.GetValueDateTime();
+            if (dateTime >= dtp.MinDate)
+                dtp.Value = dateTime;
         }
 
         #endregion

@@ -483,7 +483,9 @@ namespace Selteno.Util
         {
             // The name is padded with NULs or cut to exactly 24 characters, which gives 12
             // registers of two characters each, the first character in the high byte. For example,
-            // "AB" gives 0x4142 followed by zeros. A null userValue throws here.
+            // "AB" gives 0x4142 followed by zeros. Each character is first taken as its byte in
+            // ModbusCommon.CharEncoding ("Ł" as 0xA3). A null userValue throws here.
+            userValue = new string(ModbusCommon.CharEncoding.GetBytes(userValue).Select(b => (char)b).ToArray());
             userValue = userValue.PadRight(UserInfoLen, '\0').Substring(0, UserInfoLen);
             return new[]
             {
@@ -506,8 +508,9 @@ namespace Selteno.Util
         public static int[] PasswordStringToRecords(string passwordValue)
         {
             // The password is padded with NULs or cut to 16 characters, which gives 8 registers
-            // packed high byte first. An empty string gives 8 zero registers, which is what
-            // PasswordClear relies on.
+            // packed high byte first, one byte of ModbusCommon.CharEncoding a character. An empty
+            // string gives 8 zero registers, which is what PasswordClear relies on.
+            passwordValue = new string(ModbusCommon.CharEncoding.GetBytes(passwordValue).Select(b => (char)b).ToArray());
             passwordValue = passwordValue.PadRight(PasswordLen, '\0').Substring(0, PasswordLen);
             return new[]
             {

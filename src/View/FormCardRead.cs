@@ -75,6 +75,7 @@ namespace Selteno.View
                 CodeValue = codeValue.ToString("X10");
                 DialogResult = DialogResult.OK;
                 Close();
+                return;
             }
 
             timer.Enabled = true;

@@ -168,6 +168,8 @@ namespace Selteno.View
             }
             catch (Exception ex)
             {
+                // A failed batch is rolled back, so no code counts as imported.
+                counter = 0;
                 FormError form = new FormError();
                 form.ShowDialog(ex);
             }
@@ -176,8 +178,7 @@ namespace Selteno.View
                 Cursor = Cursors.Default;
             }
 
-            // Runs even when an exception was shown, so the count reports rows prepared for
-            // insert, not rows confirmed.
+            // Runs even when an exception was shown; the count is then 0.
             AppUtil.ShowInfo($"Liczba poprawnie zaimportowanych kodów: {counter}.");
 
             // Reloads the file so the Exists flags reflect the newly imported cards.

@@ -660,8 +660,8 @@ namespace Selteno.View
 
         private void btAbout_Click(object sender, EventArgs e)
         {
-            var frmAbout = new FormAbout();
-            frmAbout.ShowDialog(this);
+            using (var frmAbout = new FormAbout())
+                frmAbout.ShowDialog(this);
         }
 
         private void btLockTrigger_Click(object sender, EventArgs e)
@@ -735,6 +735,7 @@ namespace Selteno.View
                 ModbusCommon.WriteReadSleepTime = 1000;
                 if (!ReaderUtil.CodesClear(reader.ComPort, reader.Password))
                 {
+                    ModbusCommon.WriteReadSleepTime = writeReadSleepTime;
                     AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
                     return;
                 }

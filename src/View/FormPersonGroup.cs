@@ -128,7 +128,10 @@ namespace Selteno.View
 
         private void olvPersonGroup_DoubleClick(object sender, EventArgs e)
         {
-            var groupId = (olvPersonGroup.SelectedObject as PersonGroup).PersonGroupID;
+            // A double-click beside the groups leaves none selected: nothing to rename.
+            var groupId = (olvPersonGroup.SelectedObject as PersonGroup)?.PersonGroupID;
+            if (groupId == null)
+                return;
 
             using (var f = new FormPersonGroupEdit())
             {

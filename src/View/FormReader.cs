@@ -832,10 +832,13 @@ Ustawienie hasła będzie miało efekt po zrestartowaniu urządzenia.") != Dialo
                 Cursor = Cursors.WaitCursor;
 
                 // The database password is emptied before the device is told to clear it; the
-                // device call still uses the previous password.
+                // device call still uses the previous password. A save stopped by a validation
+                // error leaves the password in _reader, and the device keeps it too.
                 string lastPassword = _reader.Password;
                 tbPassword.Text = "";
                 SaveData();
+                if (!string.IsNullOrEmpty(_reader.Password))
+                    return;
                 if (!ReaderUtil.PasswordClear(_comPort, lastPassword))
                 {
                     AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
@@ -869,11 +872,14 @@ Ustawienie hasła będzie miało efekt po zrestartowaniu urządzenia.") != Dialo
             {
                 Cursor = Cursors.WaitCursor;
 
+                // As when clearing the password: the device is addressed with the password it
+                // holds, and is left alone when the save is stopped.
+                string lastPassword = _reader.Password;
                 tbPassword.Text = "";
                 SaveData();
-                // SaveData has already emptied the stored password, so this sends the emptied
-                // value rather than the previous one.
-                if (!ReaderUtil.PasswordDefault(_comPort, _reader.Password))
+                if (!string.IsNullOrEmpty(_reader.Password))
+                    return;
+                if (!ReaderUtil.PasswordDefault(_comPort, lastPassword))
                 {
                     AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
                 }
@@ -1139,6 +1145,8 @@ VALUES ({0}, '{1}');", readerId, cardId);
             }
             catch (Exception ex)
             {
+                // A failed batch is rolled back, so no code counts as imported.
+                checkedCodeCount = 0;
                 FormError _frmError = new FormError();
                 _frmError.ShowDialog(ex);
             }
@@ -1147,8 +1155,7 @@ VALUES ({0}, '{1}');", readerId, cardId);
                 Cursor = Cursors.Default;
             }
 
-            // Runs even after an exception, so the count shows how many rows were queued before
-            // the failure, not how many were committed.
+            // Runs even after an exception; the count is then 0.
             AppUtil.ShowInfo(string.Format("Liczba poprawnie zaimportowanych kodów: {0}.", checkedCodeCount));
         }
 

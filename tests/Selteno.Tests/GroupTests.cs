@@ -41,9 +41,14 @@ namespace Selteno.Tests
                     Ui.Click(form, "btPersonGroupAdd");
                     Assert.Equal(new[] { Res.NoGroupName, "Biuro" }, groups.Objects.Cast<PersonGroup>().Select(g => g.PersonGroupName));
 
+                    // A double-click beside the groups, with none selected, renames nothing.
+                    var doubleClick = typeof(FormPersonGroup).GetMethod("olvPersonGroup_DoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    Select(groups, g => false);
+                    doubleClick.Invoke(form, new object[] { groups, System.EventArgs.Empty });
+                    Assert.Equal(1, answered);
+
                     Select(groups, g => ((PersonGroup)g).PersonGroupName == "Biuro");
-                    typeof(FormPersonGroup).GetMethod("olvPersonGroup_DoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(form, new object[] { groups, System.EventArgs.Empty });
+                    doubleClick.Invoke(form, new object[] { groups, System.EventArgs.Empty });
                     Assert.Equal("Magazyn", Seed.All<PersonGroup>().Single().PersonGroupName);
 
                     Select(groups, g => ((PersonGroup)g).PersonGroupName == "Magazyn");

@@ -20,6 +20,8 @@ namespace Selteno.Tests
             Assert.Equal(0xAB12CD34L, ModbusCommon.HexStr2Long("00AB12CD34"));
             Assert.Equal("10100101", ModbusCommon.Hex2Binary("A5"));
             Assert.Equal("AB", ModbusCommon.HexStr2Char("41420000"));
+            // A password's Polish letters fit a byte each, as the reader keeps them.
+            Assert.Equal(new[] { 0xB9EA, 0 }, ReaderUtil.PasswordStringToRecords("ąę").Take(2));
             Assert.Equal("2345", "12345".Right(4));
         }
 

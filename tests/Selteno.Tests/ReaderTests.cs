@@ -156,7 +156,8 @@ namespace Selteno.Tests
         {
             var reader = Seed.Reader("Wejście");
             Seed.Access(Seed.Card("00000000A1", "Nowak"), reader);
-            Seed.Access(Seed.Card("00000000B2", "Kowalski"), reader);
+            // Polish letters go to the reader as one byte each and come back the same.
+            Seed.Access(Seed.Card("00000000B2", "Żółkiewski"), reader);
             using (new ReaderStandIn(Port))
             {
                 var messages = Ui.Run(() =>
@@ -166,7 +167,7 @@ namespace Selteno.Tests
                         var codes = Ui.Get<ObjectListView>(form, "olvCodes");
                         Ui.Click(form, "btCodesSend");
                         Ui.Click(form, "btCodes");
-                        Assert.Equal(new[] { "00000000A1\tNowak", "00000000B2\tKowalski" }, codes.Objects.Cast<ReaderCode>().Select(c => c.ToString()));
+                        Assert.Equal(new[] { "00000000A1\tNowak", "00000000B2\tŻółkiewski" }, codes.Objects.Cast<ReaderCode>().Select(c => c.ToString()));
 
                         // A database that lacks the reader's codes gets them, with their people
                         // and the access to this reader.
@@ -184,7 +185,7 @@ namespace Selteno.Tests
             }
             using (var context = new SeltenoEntities(Program.SeltenoConnString))
             {
-                Assert.Equal(new[] { "00000000A1 Nowak 1", "00000000B2 Kowalski 1" },
+                Assert.Equal(new[] { "00000000A1 Nowak 1", "00000000B2 Żółkiewski 1" },
                     context.Cards.OrderBy(c => c.CodeValue).ToList().Select(c => $"{c.CodeValue} {c.Person.LastName} {c.CardInReaders.Count}"));
             }
         }

@@ -156,5 +156,17 @@ namespace Selteno.Tests
             var sleepTime = loaded.FindOption(AppUtil.AppOption.ModbusWriteReadSleepTime);
             Assert.Equal("200", sleepTime.OptionList.First(x => x.Value.Index == sleepTime.Value).Value.ToString());
         }
+
+        [Fact]
+        public void DateOptionWithoutADateLeavesThePickersDate()
+        {
+            var option = new ApplicationOptions().AddOption(AppUtil.AppOption.Database, AppUtil.OptionType.OtString, "");
+            using (var picker = new DateTimePicker())
+            {
+                var shown = picker.Value;
+                OptionSet.SetOptionControl(new Label(), picker, option);
+                Assert.Equal(shown, picker.Value);
+            }
+        }
     }
 }
