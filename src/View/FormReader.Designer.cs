@@ -10,6 +10,8 @@ namespace Selteno.View
             {
                 components.Dispose();
             }
+            if (disposing)
+                _headerFont?.Dispose();
             base.Dispose(disposing);
         }
 

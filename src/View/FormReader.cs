@@ -21,6 +21,7 @@ namespace Selteno.View
         string _comPort;
         Reader _reader;
         long _readerId;
+        Font _headerFont;
 
         public FormReader(long readerId)
         {
@@ -1181,10 +1182,13 @@ VALUES ({0}, '{1}');", readerId, cardId);
         //========================================================================
         private void tlvReaderInfo_FormatRow(object sender, FormatRowEventArgs e)
         {
-            // Header rows (empty value) are shown in bold.
+            // Header rows (empty value) are shown in bold; the bold font is made once and
+            // disposed with the form, the other rows keep the list's own font.
+            if (_headerFont == null)
+                _headerFont = new Font(tlvReaderInfo.Font, FontStyle.Bold);
             e.Item.Font = (((ReaderInfo)e.Item.RowObject).Value == "" ?
-                          new Font(tlvReaderInfo.Font, FontStyle.Bold) :
-                          new Font(tlvReaderInfo.Font, FontStyle.Regular));
+                          _headerFont :
+                          tlvReaderInfo.Font);
         }
 
         //========================================================================
