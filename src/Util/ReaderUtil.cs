@@ -123,7 +123,7 @@ namespace Selteno.Util
             Active
         };
 
-        public enum ReaderFlagActivity2
+        public enum ReaderAlarmActivity
         {
             Inactive,
             Active
@@ -257,11 +257,11 @@ namespace Selteno.Util
                 { ReaderFlagActivity.Active, "Aktywne" }
             };
 
-        public static readonly Dictionary<ReaderFlagActivity2, string> ReaderFlagActivity2Dict =
-            new Dictionary<ReaderFlagActivity2, string>(System.Enum.GetNames(typeof(ReaderFlagActivity2)).Length)
+        public static readonly Dictionary<ReaderAlarmActivity, string> ReaderAlarmActivityDict =
+            new Dictionary<ReaderAlarmActivity, string>(System.Enum.GetNames(typeof(ReaderAlarmActivity)).Length)
             {
-                { ReaderFlagActivity2.Inactive, "Nieaktywny" },
-                { ReaderFlagActivity2.Active, "Aktywny" }
+                { ReaderAlarmActivity.Inactive, "Nieaktywny" },
+                { ReaderAlarmActivity.Active, "Aktywny" }
             };
 
         public static readonly Dictionary<ReaderSignalState, string> ReaderSignalStateDict =
@@ -384,8 +384,8 @@ namespace Selteno.Util
                 value = ReaderInfoTypeDict.FirstOrDefault(r => r.Key == (ReaderInfoType)key).Value;
             else if (key.GetType() == typeof(ReaderFlagActivity))
                 value = ReaderFlagActivityDict.FirstOrDefault(r => r.Key == (ReaderFlagActivity)key).Value;
-            else if (key.GetType() == typeof(ReaderFlagActivity2))
-                value = ReaderFlagActivity2Dict.FirstOrDefault(r => r.Key == (ReaderFlagActivity2)key).Value;
+            else if (key.GetType() == typeof(ReaderAlarmActivity))
+                value = ReaderAlarmActivityDict.FirstOrDefault(r => r.Key == (ReaderAlarmActivity)key).Value;
             else if (key.GetType() == typeof(ReaderSignalState))
                 value = ReaderSignalStateDict.FirstOrDefault(r => r.Key == (ReaderSignalState)key).Value;
             else if (key.GetType() == typeof(ReaderStatusMask))
@@ -546,7 +546,7 @@ namespace Selteno.Util
 
                 //alarm otwartych drzwi
                 ReaderStatusMaskDict.TryGetValue(ReaderStatusMask.DoorTooLongAlarm, out var parametr2);
-                var value2 = ModbusCommon.NumToEnum<ReaderFlagActivity2>((regValue & (int)ReaderStatusMask.DoorTooLongAlarm) == 0 ? 0 : 1);
+                var value2 = ModbusCommon.NumToEnum<ReaderAlarmActivity>((regValue & (int)ReaderStatusMask.DoorTooLongAlarm) == 0 ? 0 : 1);
 
                 //stan sygnału sterującego rygla
                 ReaderStatusMaskDict.TryGetValue(ReaderStatusMask.LockControlSignalState, out var parametr3);
@@ -567,7 +567,7 @@ namespace Selteno.Util
                 readerInfo = new List<ReaderInfo>
                 {
                     new ReaderInfo(parametr1, ReaderFlagActivityDict[value1], ""),
-                    new ReaderInfo(parametr2, ReaderFlagActivity2Dict[value2], ""),
+                    new ReaderInfo(parametr2, ReaderAlarmActivityDict[value2], ""),
                     new ReaderInfo(parametr3, ReaderSignalStateDict[value3], ""),
                     new ReaderInfo(parametr4, ReaderSignalStateDict[value4], ""),
                     new ReaderInfo(parametr5, ReaderSignalStateDict[value5], ""),

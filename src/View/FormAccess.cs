@@ -60,13 +60,13 @@ namespace Selteno.View
         {
             try
             {
-                using (var dpp = new SeltenoEntities(Program.SeltenoConnString))
+                using (var context = new SeltenoEntities(Program.SeltenoConnString))
                 {
-                    var card = dpp.Cards
+                    var card = context.Cards
                         .Include(c => c.Person)
                         .Where(c => c.CardID == CardId);
 
-                    var readers = dpp.Readers;
+                    var readers = context.Readers;
 
                     // Cross join of the one card with every reader, then a left join to
                     // CardInReaders, so each reader gives exactly one row. The join key is a
@@ -76,7 +76,7 @@ namespace Selteno.View
                     var accessCards = card
                         .SelectMany(x => readers, (x, y) => new { x, y })
                         .Select(s => new { Card = s.x, Reader = s.y })
-                        .GroupJoin(dpp.CardInReaders, cr1 => cr1.Card.CardID + "_" + cr1.Reader.ReaderID, cr2 => cr2.CardID + "_" + cr2.ReaderID,
+                        .GroupJoin(context.CardInReaders, cr1 => cr1.Card.CardID + "_" + cr1.Reader.ReaderID, cr2 => cr2.CardID + "_" + cr2.ReaderID,
                                     (xy, CardInReader) => new { xy.Card, xy.Reader, CardInReader })
                         .SelectMany(xy => xy.CardInReader.DefaultIfEmpty(),
                                         (x, y) => new { x.Card, x.Reader, CardInReader = y })
@@ -97,12 +97,12 @@ namespace Selteno.View
                     olvAccess.SetObjects(accessCards.ToList());
                 }
             }
-            catch (Exception e3)
+            catch (Exception ex)
             {
                 // Any failure while loading, including a connection error, is shown in FormError
                 // and leaves the list as it was.
                 var f = new FormError();
-                f.ShowDialog(e3);
+                f.ShowDialog(ex);
             }
         }
         #endregion

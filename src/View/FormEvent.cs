@@ -28,16 +28,16 @@ namespace Selteno.View
         }
         public void LoadData()
         {
-            var dat = DateTime.Today;
+            var today = DateTime.Today;
             try
             {
-                var bevt = new[]
+                var eventTypes = new[]
                     {
                         new EventType(){ EventTypeId = (int)EventUtil.EventType.Entry, EventTypeName = EventUtil.EventTypeDict[EventUtil.EventType.Entry] },
                         new EventType(){ EventTypeId = (int)EventUtil.EventType.Exit, EventTypeName = EventUtil.EventTypeDict[EventUtil.EventType.Exit] },
                         new EventType(){ EventTypeId = (int)EventUtil.EventType.Any, EventTypeName = EventUtil.EventTypeDict[EventUtil.EventType.Any] }
                     }.ToList();
-                cmbEventType.DataSource = bevt;
+                cmbEventType.DataSource = eventTypes;
 
                 using (var context = new SeltenoEntities(Program.SeltenoConnString))
                 {
@@ -73,7 +73,7 @@ namespace Selteno.View
                             dtpEventDate.Value = ((DateTime)eventx.EventDateTime).Date;
                             // Today's date plus the stored time of day. Only the time part is read
                             // back on save, e.g. 07:45:00.
-                            dtpEventTime.Value = (dat + ((DateTime)eventx.EventDateTime).TimeOfDay);
+                            dtpEventTime.Value = (today + ((DateTime)eventx.EventDateTime).TimeOfDay);
                         }
 
                         if (eventx.EventType != null)

@@ -66,7 +66,7 @@ namespace Selteno.View
             this.btPersonSearch = new System.Windows.Forms.Button();
             this.btPersonSearchClear = new System.Windows.Forms.Button();
             this.lbPeronName = new System.Windows.Forms.Label();
-            this.cbHideNotInGroup = new System.Windows.Forms.CheckBox();
+            this.cbShowNotInGroup = new System.Windows.Forms.CheckBox();
             this.tbPersonName = new System.Windows.Forms.TextBox();
             this.lbPersonGroup = new System.Windows.Forms.Label();
             this.lbCodeValue = new System.Windows.Forms.Label();
@@ -567,7 +567,7 @@ namespace Selteno.View
             this.pnPersonTop.Controls.Add(this.btPersonSearch);
             this.pnPersonTop.Controls.Add(this.btPersonSearchClear);
             this.pnPersonTop.Controls.Add(this.lbPeronName);
-            this.pnPersonTop.Controls.Add(this.cbHideNotInGroup);
+            this.pnPersonTop.Controls.Add(this.cbShowNotInGroup);
             this.pnPersonTop.Controls.Add(this.tbPersonName);
             this.pnPersonTop.Controls.Add(this.lbPersonGroup);
             this.pnPersonTop.Controls.Add(this.lbCodeValue);
@@ -630,17 +630,17 @@ namespace Selteno.View
             this.lbPeronName.TabIndex = 9;
             this.lbPeronName.Text = "Osoba";
             // 
-            // cbHideNotInGroup
+            // cbShowNotInGroup
             // 
-            this.cbHideNotInGroup.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
-            this.cbHideNotInGroup.Font = new System.Drawing.Font("Calibri", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
-            this.cbHideNotInGroup.Location = new System.Drawing.Point(469, 46);
-            this.cbHideNotInGroup.Name = "cbHideNotInGroup";
-            this.cbHideNotInGroup.Size = new System.Drawing.Size(195, 27);
-            this.cbHideNotInGroup.TabIndex = 6;
-            this.cbHideNotInGroup.Text = "Wyświetl spoza grupy";
-            this.cbHideNotInGroup.UseVisualStyleBackColor = true;
-            this.cbHideNotInGroup.CheckedChanged += new System.EventHandler(this.cbHideNotInGroup_CheckedChanged);
+            this.cbShowNotInGroup.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.cbShowNotInGroup.Font = new System.Drawing.Font("Calibri", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(238)));
+            this.cbShowNotInGroup.Location = new System.Drawing.Point(469, 46);
+            this.cbShowNotInGroup.Name = "cbShowNotInGroup";
+            this.cbShowNotInGroup.Size = new System.Drawing.Size(195, 27);
+            this.cbShowNotInGroup.TabIndex = 6;
+            this.cbShowNotInGroup.Text = "Wyświetl spoza grupy";
+            this.cbShowNotInGroup.UseVisualStyleBackColor = true;
+            this.cbShowNotInGroup.CheckedChanged += new System.EventHandler(this.cbShowNotInGroup_CheckedChanged);
             // 
             // tbPersonName
             // 
@@ -895,7 +895,7 @@ namespace Selteno.View
         private System.Windows.Forms.Label lbCodeValue;
         private System.Windows.Forms.Label lbPersonGroup;
         private System.Windows.Forms.TextBox tbPersonName;
-        private System.Windows.Forms.CheckBox cbHideNotInGroup;
+        private System.Windows.Forms.CheckBox cbShowNotInGroup;
         private System.Windows.Forms.Label lbPeronName;
         private System.Windows.Forms.Button btPersonSearchClear;
         private System.Windows.Forms.Button btPersonSearch;

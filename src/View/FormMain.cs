@@ -342,7 +342,7 @@ namespace Selteno.View
                                                        });
                         // With the box unchecked, only cards whose person belongs to the chosen
                         // group remain.
-                        if (!cbHideNotInGroup.Checked)
+                        if (!cbShowNotInGroup.Checked)
                         {
                             full = full.Where(gn => gn.PersonGroupName != null);
                         }
@@ -373,7 +373,7 @@ namespace Selteno.View
             tbPersonName.Clear();
             tbCodeValue.Clear();
             cmbPersonGroup.SelectedIndex = 0;
-            cbHideNotInGroup.Checked = false;
+            cbShowNotInGroup.Checked = false;
         }
         #endregion events
 
@@ -401,18 +401,18 @@ namespace Selteno.View
 
         #region Person editing controls events
 
-        private void cbHideNotInGroup_CheckedChanged(object sender, EventArgs e)
+        private void cbShowNotInGroup_CheckedChanged(object sender, EventArgs e)
         {
             // The sender check keeps programmatic changes, such as clearing the search controls,
             // from running extra searches.
-            if (sender == cbHideNotInGroup && cmbPersonGroup.SelectedIndex > 0)
+            if (sender == cbShowNotInGroup && cmbPersonGroup.SelectedIndex > 0)
                 SearchPerson();
         }
 
         private void cmbPersonGroup_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The "outside the group" box applies only when a specific group is selected.
-            cbHideNotInGroup.Enabled = cmbPersonGroup.SelectedIndex != 0;
+            cbShowNotInGroup.Enabled = cmbPersonGroup.SelectedIndex != 0;
             if (sender == cmbPersonGroup)
                 SearchPerson();
         }
@@ -846,8 +846,8 @@ namespace Selteno.View
                     // The code state mask is formatted as two upper-case hex digits before
                     // conversion; the event is skipped when the characters at positions 2 and 3 of
                     // the result are both '0'.
-                    var ioState = ModbusCommon.Hex2Binary(eventRecord.CodeStateMask.ToString("X2"));
-                    if (ioState[2] == '0' && ioState[3] == '0')
+                    var codeState = ModbusCommon.Hex2Binary(eventRecord.CodeStateMask.ToString("X2"));
+                    if (codeState[2] == '0' && codeState[3] == '0')
                     {
                         return;
                     }
@@ -1003,8 +1003,8 @@ namespace Selteno.View
             if (AppUtil.ShowConfirm("Czy chcesz usunąć zaznaczone zdarzenia?") != DialogResult.Yes)
                 return;
             Program.MainForm.Cursor = Cursors.WaitCursor;
-            var c = from card in olvEvents.SelectedObjects.Cast<Event>()
-                    select card.EventID;
+            var c = from item in olvEvents.SelectedObjects.Cast<Event>()
+                    select item.EventID;
             var ids = c.ToList();
             var idsString = string.Join(','.ToString(), ids);
             try

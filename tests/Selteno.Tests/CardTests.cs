@@ -138,7 +138,7 @@ namespace Selteno.Tests
                 var name = Ui.Get<TextBox>(form, "tbPersonName");
                 var code = Ui.Get<TextBox>(form, "tbCodeValue");
                 var groups = Ui.Get<ComboBox>(form, "cmbPersonGroup");
-                var outside = Ui.Get<CheckBox>(form, "cbHideNotInGroup");
+                var outside = Ui.Get<CheckBox>(form, "cbShowNotInGroup");
                 string[] Shown() => cards.Objects.Cast<GroupedCard>().Select(c => c.LastName).OrderBy(n => n).ToArray();
 
                 name.Text = "now";
