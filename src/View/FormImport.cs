@@ -31,10 +31,9 @@ namespace Selteno.View
 
             olvImport.FormatRow += delegate (object sender, FormatRowEventArgs args)
             {
-                var item = (ListViewItem)args.Item;
                 // Fills the "Nr" column with a 1-based row number; it follows the display order,
                 // not the file order.
-                item.Text = (args.RowIndex + 1).ToString();
+                args.Item.Text = (args.RowIndex + 1).ToString();
             };
         }
 

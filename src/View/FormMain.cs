@@ -120,7 +120,7 @@ namespace Selteno.View
             _databaseOk = ValidateDbConnection(connectionStringBuilder.ConnectionString);
             if (_databaseOk)
             {
-                Program.SeltenoConnString = connectionStringBuilder.ConnectionString.ToString();
+                Program.SeltenoConnString = connectionStringBuilder.ConnectionString;
                 return;
             }
             else
@@ -214,11 +214,10 @@ namespace Selteno.View
         {
             using (var context = new SeltenoEntities(Program.SeltenoConnString))
             {
-                var m = context.Readers;
                 // The Readers property and the list view are loaded from the same context in one
                 // go.
-                Readers = m.ToList();
-                olvReaders.SetObjects(m.ToList());
+                Readers = context.Readers.ToList();
+                olvReaders.SetObjects(context.Readers.ToList());
             }
         }
 

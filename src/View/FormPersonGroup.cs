@@ -347,7 +347,7 @@ namespace Selteno.View
         private void miAddDevice_Click(object sender, EventArgs e)
         {
             if (AppUtil.ShowConfirm(String.Format("Czy chcesz dodać dostęp do urządzenia: {0}?", 
-                (sender as ToolStripMenuItem))) != DialogResult.Yes)
+                sender)) != DialogResult.Yes)
                 return;
 
             this.Cursor = Cursors.WaitCursor;
@@ -399,7 +399,7 @@ namespace Selteno.View
         private void miRemoveDevice_Click(object sender, EventArgs e)
         {
             if (AppUtil.ShowConfirm(String.Format("Czy chcesz usunąć dostęp do urządzenia: {0}?",
-                (ToolStripMenuItem)sender)) != DialogResult.Yes)
+                sender)) != DialogResult.Yes)
                 return;
 
             this.Cursor = Cursors.WaitCursor;

@@ -178,7 +178,7 @@ namespace Selteno.View
             }
 
             // The Wiegand signal mode is always saved as 1; the form has no control for it.
-            reader.WiegandSignalMode = (short)1;
+            reader.WiegandSignalMode = 1;
 
             if (cmbReaderLocalization.SelectedIndex != -1)
             {
@@ -725,7 +725,7 @@ Czy chcesz zaimportować dozwolone {1} kodów?", ReaderUtil.MaxCodeCount, Reader
                             {
                                 return;
                             }
-                            break; ;
+                            break;
                         }
                     }
                 }
