@@ -1,3 +1,5 @@
+using Selteno.Resources;
+
 namespace Selteno.Util
 {
     public class PersonRecord
@@ -8,7 +10,7 @@ namespace Selteno.Util
         /// <summary>
         /// Surname and given name are joined with no separator before the 24 limit is applied.
         /// </summary>
-        public string DisplayName { get { return AppUtil.Left(LastName + FirstName, 24); } }
+        public string DisplayName { get { return AppUtil.Left(LastName + FirstName, Res.MaxDisplayNameLength); } }
         public bool Exists { get; set; }
         public string ExistedPersonName { get; set; }
     }

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Selteno.Data;
+using Selteno.Resources;
 using Selteno.Util;
 
 namespace Selteno.View
@@ -181,13 +182,13 @@ namespace Selteno.View
             // even when no person is chosen.
             if (CardExists(card))
             {
-                AppUtil.ShowError("Kod o podanym numerze już istnieje.");
+                AppUtil.ShowError(Res.CardExists);
                 return false;
             }
 
             if (card.PersonID == 0)
             {
-                AppUtil.ShowWarning("Nie wybrano osoby");
+                AppUtil.ShowWarning(Res.NoPersonSelected);
                 return false;
             }
 
@@ -198,7 +199,7 @@ namespace Selteno.View
             // card on a reader the card is not assigned to.
             if (CardIsMasterOrSpecial(card, readerIdList))
             {
-                AppUtil.ShowError("Kod jest użyty jako karta MASTER lub karta specjalna.");
+                AppUtil.ShowError(Res.CardUsedAsMasterOrSpecial);
                 return false;
             }
 

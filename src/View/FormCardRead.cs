@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Selteno.Data;
+using Selteno.Resources;
 using Selteno.Util;
 
 namespace Selteno.View
@@ -49,7 +50,7 @@ namespace Selteno.View
             // warning every tick until the user cancels.
             if (!res)
             {
-                AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                 timer.Enabled = true;
                 return;
             }

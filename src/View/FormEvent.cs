@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Selteno.Data;
+using Selteno.Resources;
 using Selteno.Util;
 
 namespace Selteno.View
@@ -135,7 +136,7 @@ namespace Selteno.View
             GetEventData(out var eventx);
             if (!ValidateEvent(eventx))
             {
-                AppUtil.ShowWarning("Nieprawidłowe lub niekompletne dane.");
+                AppUtil.ShowWarning(Res.InvalidOrIncompleteData);
                 return false;
             }
             try

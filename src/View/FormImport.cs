@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using Selteno.Data;
+using Selteno.Resources;
 using Selteno.Util;
 
 namespace Selteno.View
@@ -68,12 +69,12 @@ namespace Selteno.View
 
                 // Quotes are dropped and commas turned into semicolons, so both separators work. A
                 // field containing a comma or quote gets split or altered.
-                headerLine = headerLine.Replace("\"", "").Replace(',', ';');
+                headerLine = headerLine.Replace("\"", "").Replace(Res.Comma, Res.Semicolon);
                 // A header missing one of these names gives index -1, and the first data line then
                 // throws, which the catch reports.
-                int codeValueIndex = Array.IndexOf(headerLine.Split(';'), "Kod karty");
-                int lastNameIndex = Array.IndexOf(headerLine.Split(';'), "Nazwisko");
-                int firstNameIndex = Array.IndexOf(headerLine.Split(';'), "Imię");
+                int codeValueIndex = Array.IndexOf(headerLine.Split(Res.Semicolon), Res.ImportHeaderCodeValue);
+                int lastNameIndex = Array.IndexOf(headerLine.Split(Res.Semicolon), Res.ImportHeaderLastName);
+                int firstNameIndex = Array.IndexOf(headerLine.Split(Res.Semicolon), Res.ImportHeaderFirstName);
 
                 while (true)
                 {
@@ -81,13 +82,13 @@ namespace Selteno.View
                     if (line == null)
                         break;
 
-                    line = line.Replace("\"", "").Replace(',', ';');
+                    line = line.Replace("\"", "").Replace(Res.Comma, Res.Semicolon);
 
                     records.Add(new PersonRecord
                     {
-                        CodeValue = line.Split(';')[codeValueIndex],
-                        LastName = line.Split(';')[lastNameIndex],
-                        FirstName = line.Split(';')[firstNameIndex]
+                        CodeValue = line.Split(Res.Semicolon)[codeValueIndex],
+                        LastName = line.Split(Res.Semicolon)[lastNameIndex],
+                        FirstName = line.Split(Res.Semicolon)[firstNameIndex]
                     });
                 }
 
@@ -117,7 +118,7 @@ namespace Selteno.View
 
         private void btImport_Click(object sender, EventArgs e)
         {
-            if (AppUtil.ShowConfirm("Czy chcesz zaimportować nieistniejące kody?") != DialogResult.Yes)
+            if (AppUtil.ShowConfirm(Res.ImportDataConfirmMessage) != DialogResult.Yes)
                 return;
 
             Cursor = Cursors.WaitCursor;
@@ -178,7 +179,7 @@ namespace Selteno.View
             }
 
             // Runs even when an exception was shown; the count is then 0.
-            AppUtil.ShowInfo($"Liczba poprawnie zaimportowanych kodów: {counter}.");
+            AppUtil.ShowInfo(string.Format(Res.ImportDataSuccess, counter));
 
             // Reloads the file so the Exists flags reflect the newly imported cards.
             ReadFile();

@@ -27,14 +27,14 @@ namespace Selteno.View
             InitializeComponent();
             // These ObjectListView labels are static, so they apply to every list view and are set
             // before any list is filled.
-            FilterMenuBuilder.APPLY_LABEL = "Zastosuj";
-            FilterMenuBuilder.CLEAR_ALL_FILTERS_LABEL = "Usuń filtr";
-            FilterMenuBuilder.FILTERING_LABEL = "Filtr";
-            FilterMenuBuilder.SELECT_ALL_LABEL = "Zaznacz wszystkie";
-            ClusteringStrategy.NULL_LABEL = "[null]";
-            ClusteringStrategy.EMPTY_LABEL = "[pusty]";
-            ClusteringStrategy.DefaultDisplayLabelFormatSingular = "{0} ({1} element)";
-            ClusteringStrategy.DefaultDisplayLabelFormatPlural = "{0} ({1} elementów)";
+            FilterMenuBuilder.APPLY_LABEL = Res.FilterApplyLabel;
+            FilterMenuBuilder.CLEAR_ALL_FILTERS_LABEL = Res.FilterClearAllFiltersLabel;
+            FilterMenuBuilder.FILTERING_LABEL = Res.FilterFilteringLabel;
+            FilterMenuBuilder.SELECT_ALL_LABEL = Res.FilterSelectAllLabel;
+            ClusteringStrategy.NULL_LABEL = Res.FilterNullLabel;
+            ClusteringStrategy.EMPTY_LABEL = Res.FilterEmptyLabel;
+            ClusteringStrategy.DefaultDisplayLabelFormatSingular = Res.FilterFormatSingularLabel;
+            ClusteringStrategy.DefaultDisplayLabelFormatPlural = Res.FilterFormatPluralLabel;
             ListViewInitialize();
         }
 
@@ -89,8 +89,8 @@ namespace Selteno.View
             {
                 AppOptions = new ApplicationOptions
                 {
-                    DisplayName = @"Opcje",
-                    OptionFilePath = Path.Combine(Res.AppFolder, @"options.xml")
+                    DisplayName = Res.Options,
+                    OptionFilePath = Path.Combine(Res.AppFolder, Res.OptionFile)
                 };
                 // A missing options file reaches the catch below, which writes default options.
                 AppOptions.Load();
@@ -125,7 +125,7 @@ namespace Selteno.View
             }
             else
             {
-                AppUtil.ShowError("Nie udało się połączyć z bazą danych. Sprawdź ustawienia w opcjach programu.");
+                AppUtil.ShowError(Res.DatabaseNotConnected);
                 var dbPath = AppOptions.FindOption(AppUtil.AppOption.DatabasePath).Value;
                 using (var frmOptions = new FormOptions())
                 {
@@ -193,7 +193,7 @@ namespace Selteno.View
                     cmbPersonGroup.Items.Clear();
                     // Item 0 with value 0 stands for all groups; SearchPerson depends on its
                     // position.
-                    cmbPersonGroup.Items.Add(new CheckListBoxItem(0, "Wszystkie grupy"));
+                    cmbPersonGroup.Items.Add(new CheckListBoxItem(0, Res.AllPersonGroups));
                     foreach (var item in context.PersonGroups)
                     {
                         cmbPersonGroup.Items.Add(new CheckListBoxItem(item.PersonGroupID, item.PersonGroupName));
@@ -477,7 +477,7 @@ namespace Selteno.View
         private void btCardDelete_Click(object sender, EventArgs e)
         {
             if (olvCards.SelectedObjects.Count == 0) return;
-            if (AppUtil.ShowConfirm("Czy chcesz usunąć zaznaczone kody?") != DialogResult.Yes)
+            if (AppUtil.ShowConfirm(Res.CardDeleteConfirmMessage) != DialogResult.Yes)
                 return;
             Program.MainForm.Cursor = Cursors.WaitCursor;
             var c = from card in olvCards.SelectedObjects.Cast<GroupedCard>()
@@ -485,7 +485,7 @@ namespace Selteno.View
             var cards = c.ToList();
             // The IDs are integers joined with commas, e.g. 3, 7 and 12 become "3,7,12" for the IN
             // list.
-            var cardIds = string.Join(','.ToString(), cards);
+            var cardIds = string.Join(Res.Comma.ToString(), cards);
             try
             {
                 using (var context = new SeltenoEntities(Program.SeltenoConnString))
@@ -556,13 +556,13 @@ namespace Selteno.View
         private void btReaderDelete_Click(object sender, EventArgs e)
         {
             if (olvReaders.SelectedObjects.Count != 1) return;
-            if (AppUtil.ShowConfirm("Czy chcesz usunąć zaznaczone urządzenie?") != DialogResult.Yes)
+            if (AppUtil.ShowConfirm(Res.ReaderDeleteConfirmMessage) != DialogResult.Yes)
                 return;
             Program.MainForm.Cursor = Cursors.WaitCursor;
             var r = from reader in olvReaders.SelectedObjects.Cast<Reader>()
                     select reader.ReaderID;
             var readers = r.ToList();
-            var readerIds = string.Join(','.ToString(), readers);
+            var readerIds = string.Join(Res.Comma.ToString(), readers);
             try
             {
                 using (var context = new SeltenoEntities(Program.SeltenoConnString))
@@ -649,11 +649,11 @@ namespace Selteno.View
             {
                 // Opening the help file uses the system's default PDF handler; any failure shows a
                 // warning.
-                System.Diagnostics.Process.Start(Path.Combine(AppUtil.GetHelpPath(), "Selteno instrukcja.pdf"));
+                System.Diagnostics.Process.Start(Path.Combine(AppUtil.GetHelpPath(), Res.HelpFileName));
             }
             catch (Exception)
             {
-                AppUtil.ShowWarning("Nie znaleziono pliku z instrukcją lub plik jest uszkodzony.\r\nSprawdź czy zainstalowane jest oprogramowanie Adobe Reader.");
+                AppUtil.ShowWarning(Res.HelpFileOpenProblem);
             }
         }
 
@@ -668,7 +668,7 @@ namespace Selteno.View
             var reader = GetConnectedReader();
             if (reader == null)
             {
-                AppUtil.ShowWarning("Nie znaleziono podłączonego urządzenia");
+                AppUtil.ShowWarning(Res.NoConnectedReaderFound);
                 return;
             }
             try
@@ -676,7 +676,7 @@ namespace Selteno.View
                 Cursor = Cursors.WaitCursor;
                 if (!ReaderUtil.ReleaseLockTrigger(reader.ComPort, reader.Password))
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                 }
             }
             catch (Exception ex)
@@ -695,10 +695,10 @@ namespace Selteno.View
             var reader = GetConnectedReader();
             if (reader == null)
             {
-                AppUtil.ShowWarning("Nie znaleziono podłączonego urządzenia");
+                AppUtil.ShowWarning(Res.NoConnectedReaderFound);
                 return;
             }
-            if (AppUtil.ShowConfirm("Czy chcesz przesłać konfigurację i kody do urządzenia?\r\nOperacja spowoduje skasowanie obecnych kodów w urządzeniu.") != DialogResult.Yes)
+            if (AppUtil.ShowConfirm(Res.ReaderSendAllConfirmMessage) != DialogResult.Yes)
                 return;
             var codeList = new List<ReaderCode>();
             try
@@ -708,7 +708,7 @@ namespace Selteno.View
                 // cleared nor sent.
                 if (!ReaderUtil.WriteConfiguration(reader.ComPort, reader))
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                     return;
                 }
                 using (var context = new SeltenoEntities(Program.SeltenoConnString))
@@ -735,13 +735,13 @@ namespace Selteno.View
                 if (!ReaderUtil.CodesClear(reader.ComPort, reader.Password))
                 {
                     ModbusCommon.WriteReadSleepTime = writeReadSleepTime;
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                     return;
                 }
                 ModbusCommon.WriteReadSleepTime = writeReadSleepTime;
                 if (!ReaderUtil.WriteCodes(reader.ComPort, reader.Password, codeList))
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                     return;
                 }
             }
@@ -811,7 +811,7 @@ namespace Selteno.View
                 // read leaves it empty.
                 if (!ReaderUtil.ReadCodeValue(reader.ComPort, ModbusCommon.BaudRateValues[ModbusCommon.BaudRate.Br38400], reader, out var code))
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                 }
                 else if (code != null)
                 {
@@ -887,8 +887,8 @@ namespace Selteno.View
                             // A null event type leaves the type line of the message empty.
                             eventType = EventUtil.EventTypeDict[(EventUtil.EventType)item.EventType.Value];
                         }
-                        AppUtil.SendEmail(AppOptions.FindOption(AppUtil.AppOption.EmailFromAddress).Value, AppOptions.FindOption(AppUtil.AppOption.EmailFromPassword).Value, email, "Selteno - nowe zdarzenie",
-                            $"Kod karty: {item.CodeValue}\r\nRodzaj: {eventType}\r\nData: {item.EventDateTime}\r\nUrządzenie: {item.ReaderName}");
+                        AppUtil.SendEmail(AppOptions.FindOption(AppUtil.AppOption.EmailFromAddress).Value, AppOptions.FindOption(AppUtil.AppOption.EmailFromPassword).Value, email, Res.EmailSubjectNewEvent,
+                            string.Format(Res.EmailBodyNewEvent, item.CodeValue, eventType, item.EventDateTime, item.ReaderName));
                     }
                 }
             }
@@ -962,14 +962,14 @@ namespace Selteno.View
             var folderName = Res.FileFolder;
             // The export file name carries the current date and time, e.g.
             // Selteno_osoby_20240105_1430.csv for 14:30 on 5 January 2024.
-            var fileName = $"Selteno_osoby_{DateTime.Now.ToString("yyyyMMdd_HHmm")}.csv";
+            var fileName = string.Format(Res.CsvPeopleFileName, DateTime.Now.ToString("yyyyMMdd_HHmm"));
             try
             {
-                AppUtil.ExportToCsv(olvCards, "Pliki csv (*.csv)|*.csv", folderName, fileName);
+                AppUtil.ExportToCsv(olvCards, Res.CsvFilter, folderName, fileName);
             }
             catch (IOException ex)
             {
-                AppUtil.ShowError("Nie udało się zapisać pliku.");
+                AppUtil.ShowError(Res.FileSaveFailed);
             }
         }
 
@@ -999,13 +999,13 @@ namespace Selteno.View
         private void btEventDelete_Click(object sender, EventArgs e)
         {
             if (olvEvents.SelectedObjects.Count == 0) return;
-            if (AppUtil.ShowConfirm("Czy chcesz usunąć zaznaczone zdarzenia?") != DialogResult.Yes)
+            if (AppUtil.ShowConfirm(Res.EventDeleteConfirmMessage) != DialogResult.Yes)
                 return;
             Program.MainForm.Cursor = Cursors.WaitCursor;
             var c = from item in olvEvents.SelectedObjects.Cast<Event>()
                     select item.EventID;
             var ids = c.ToList();
-            var idsString = string.Join(','.ToString(), ids);
+            var idsString = string.Join(Res.Comma.ToString(), ids);
             try
             {
                 using (var context = new SeltenoEntities(Program.SeltenoConnString))
@@ -1033,14 +1033,14 @@ namespace Selteno.View
         private void btEventExport_Click(object sender, EventArgs e)
         {
             var folderName = Res.FileFolder;
-            var fileName = $"Selteno_zdarzenia_{DateTime.Now.ToString("yyyyMMdd_HHmm")}.csv";
+            var fileName = string.Format(Res.CsvEventFileName, DateTime.Now.ToString("yyyyMMdd_HHmm"));
             try
             {
-                AppUtil.ExportToCsv(olvEvents, "Pliki csv (*.csv)|*.csv", folderName, fileName);
+                AppUtil.ExportToCsv(olvEvents, Res.CsvFilter, folderName, fileName);
             }
             catch (IOException ex)
             {
-                AppUtil.ShowError("Nie udało się zapisać pliku.");
+                AppUtil.ShowError(Res.FileSaveFailed);
             }
         }
 

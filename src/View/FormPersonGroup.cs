@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using Selteno.Data;
+using Selteno.Resources;
 using Selteno.Util;
 
 namespace Selteno.View
@@ -27,7 +28,7 @@ namespace Selteno.View
                     var personGroupList = context.PersonGroups.ToList();
                     // Adds a pseudo-group with ID -1 that stands for people who belong to no
                     // group. Sorting by ID puts it before every group with a non-negative ID.
-                    personGroupList.Add(new PersonGroup { PersonGroupID = -1, PersonGroupName = "< Brak grupy >" });
+                    personGroupList.Add(new PersonGroup { PersonGroupID = Res.NoGroupId, PersonGroupName = Res.NoGroupName });
                     olvPersonGroup.SetObjects(personGroupList.OrderBy(g => g.PersonGroupID));
                 }
             }
@@ -82,7 +83,7 @@ namespace Selteno.View
             if (olvPersonGroup.SelectedObjects.Count == 0)
                 return;
 
-            if (AppUtil.ShowConfirm("Czy chcesz usunąć zaznaczoną grupę?") != DialogResult.Yes)
+            if (AppUtil.ShowConfirm(Res.PersonGroupDeleteConfirmMessage) != DialogResult.Yes)
                 return;
 
             var id = (olvPersonGroup.SelectedObject as PersonGroup).PersonGroupID;
@@ -111,7 +112,7 @@ namespace Selteno.View
                     // Rebuilds the group list, including the pseudo-group, the same way LoadData
                     // does.
                     var personGroupList = context.PersonGroups.ToList();
-                    personGroupList.Add(new PersonGroup { PersonGroupID = -1, PersonGroupName = "< Brak grupy >" });
+                    personGroupList.Add(new PersonGroup { PersonGroupID = Res.NoGroupId, PersonGroupName = Res.NoGroupName });
                     olvPersonGroup.SetObjects(personGroupList.OrderBy(g => g.PersonGroupID));
                 }
             }
@@ -197,7 +198,7 @@ namespace Selteno.View
                     // For the -1 pseudo-group, list everyone who has no PersonInGroup row at all.
                     // The reader menus were just cleared and are filled only in the else branch,
                     // so group access stays empty here.
-                    if (personGroupId == -1)
+                    if (personGroupId == Res.NoGroupId)
                     {
                         // Distinct is needed because one person can belong to several groups.
                         var personIdList = context.PersonInGroups.Select(x => x.PersonID).Distinct().ToList();
@@ -244,7 +245,7 @@ namespace Selteno.View
                     }
 
                     // There is no group row to remove people from when the pseudo-group is shown.
-                    miRemoveFromGroup.Enabled = personGroupId != -1;
+                    miRemoveFromGroup.Enabled = personGroupId != Res.NoGroupId;
                 }
             }
             catch (Exception ex)
@@ -316,7 +317,7 @@ namespace Selteno.View
             var personIdList = olvPeople.SelectedObjects.Cast<Person>().Select(s => s.PersonID).ToList();
             // Turns the selected IDs into a comma list, for example "4,7,9", for the IN clause.
             // Only the group ID is passed as a parameter.
-            var personIdStr = String.Join(','.ToString(), personIdList);
+            var personIdStr = String.Join(Res.Comma.ToString(), personIdList);
 
             try
             {
@@ -346,7 +347,7 @@ namespace Selteno.View
 
         private void miAddDevice_Click(object sender, EventArgs e)
         {
-            if (AppUtil.ShowConfirm(String.Format("Czy chcesz dodać dostęp do urządzenia: {0}?", 
+            if (AppUtil.ShowConfirm(String.Format(Res.PersonGroupAddAccessConfirmMessage, 
                 sender)) != DialogResult.Yes)
                 return;
 
@@ -398,7 +399,7 @@ namespace Selteno.View
 
         private void miRemoveDevice_Click(object sender, EventArgs e)
         {
-            if (AppUtil.ShowConfirm(String.Format("Czy chcesz usunąć dostęp do urządzenia: {0}?",
+            if (AppUtil.ShowConfirm(String.Format(Res.PersonGroupRemoveAccessConfirmMessage,
                 sender)) != DialogResult.Yes)
                 return;
 

@@ -11,6 +11,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Selteno.Data;
+using Selteno.Resources;
 using Selteno.Util;
 
 namespace Selteno.View
@@ -102,14 +103,14 @@ namespace Selteno.View
 
                 if (_reader == null)
                 {
-                    tbMasterCard1.Text = "0000000000";
-                    tbMasterCard2.Text = "0000000000";
-                    tbSpecialCard.Text = "0000000000";
+                    tbMasterCard1.Text = Res.DefaultMaster1Code;
+                    tbMasterCard2.Text = Res.DefaultMaster2Code;
+                    tbSpecialCard.Text = Res.DefaultSpecialCode;
                 }
                 else
                 {
                     // The stored address is always overwritten with the default device address.
-                    lbReaderTitle.Text = _reader != null ? _reader.ReaderName : "Nowe urządzenie";
+                    lbReaderTitle.Text = _reader != null ? _reader.ReaderName : Res.NewReaderName;
 
                     _reader.ReaderAddress = ReaderUtil.DefDevAddress;
 
@@ -128,11 +129,11 @@ namespace Selteno.View
 
                     nudDoorOpenMaxTime.Value = _reader.DoorOpenMaxTime ?? ReaderUtil.DefaultDoorOpenMaxTime;
 
-                    tbMasterCard1.Text = !String.IsNullOrEmpty(_reader.MasterCard1) ? _reader.MasterCard1 : "0000000000";
+                    tbMasterCard1.Text = !String.IsNullOrEmpty(_reader.MasterCard1) ? _reader.MasterCard1 : Res.DefaultMaster1Code;
 
-                    tbMasterCard2.Text = !string.IsNullOrEmpty(_reader.MasterCard2) ? _reader.MasterCard2 : "0000000000";
+                    tbMasterCard2.Text = !string.IsNullOrEmpty(_reader.MasterCard2) ? _reader.MasterCard2 : Res.DefaultMaster2Code;
 
-                    tbSpecialCard.Text = !string.IsNullOrEmpty(_reader.SpecialCard) ? _reader.SpecialCard : "0000000000";
+                    tbSpecialCard.Text = !string.IsNullOrEmpty(_reader.SpecialCard) ? _reader.SpecialCard : Res.DefaultSpecialCode;
 
                     cmbBuzzerControlMode.SelectedIndex = _reader.BuzzerControlMode ?? -1;
 
@@ -167,9 +168,9 @@ namespace Selteno.View
                 ProcessorID = tbProcessorID.Text,
                 LockTriggerTime = (short)nudLockTriggerTime.Value,
                 DoorOpenMaxTime = (short)nudDoorOpenMaxTime.Value,
-                MasterCard1 = tbMasterCard1.Text != "" ? tbMasterCard1.Text : "0000000000",
-                MasterCard2 = tbMasterCard2.Text != "" ? tbMasterCard2.Text : "0000000000",
-                SpecialCard = tbSpecialCard.Text != "" ? tbSpecialCard.Text : "0000000000"
+                MasterCard1 = tbMasterCard1.Text != "" ? tbMasterCard1.Text : Res.DefaultMaster1Code,
+                MasterCard2 = tbMasterCard2.Text != "" ? tbMasterCard2.Text : Res.DefaultMaster2Code,
+                SpecialCard = tbSpecialCard.Text != "" ? tbSpecialCard.Text : Res.DefaultSpecialCode
             };
 
             if (cmbLockTriggerMode.SelectedIndex != -1)
@@ -243,7 +244,7 @@ namespace Selteno.View
 
             if (ReaderExists(reader))
             {
-                AppUtil.ShowError("Urządzenie o podanej nazwie lub ID procesora już istnieje.");
+                AppUtil.ShowError(Res.ReaderExists);
                 return;
             }
 
@@ -255,17 +256,17 @@ namespace Selteno.View
                 switch (i)
                 {
                     case 1:
-                        AppUtil.ShowError("Kod karty MASTER #1 jest użyty jako kod użytkownika.");
+                        AppUtil.ShowError(Res.Master1UsedAsUserCode);
                         tbMasterCard1.Text = _reader.MasterCard1;
                         break;
 
                     case 2:
-                        AppUtil.ShowError("Kod karty MASTER #2 jest użyty jako kod użytkownika.");
+                        AppUtil.ShowError(Res.Master2UsedAsUserCode);
                         tbMasterCard2.Text = _reader.MasterCard2;
                         break;
 
                     case 3:
-                        AppUtil.ShowError("Kod karty specjalnej jest użyty jako kod użytkownika.");
+                        AppUtil.ShowError(Res.SpecialUsedAsUserCode);
                         tbSpecialCard.Text = _reader.SpecialCard;
                         break;
 
@@ -295,7 +296,7 @@ namespace Selteno.View
 
                     _reader = reader;
 
-                    lbReaderTitle.Text = _reader != null ? _reader.ReaderName : "Nowe urządzenie";
+                    lbReaderTitle.Text = _reader != null ? _reader.ReaderName : Res.NewReaderName;
 
                     btMasterCard1.Enabled = _reader != null;
                     btMasterCard2.Enabled = _reader != null;
@@ -407,7 +408,7 @@ namespace Selteno.View
                 return;
             }
 
-            if (AppUtil.ShowConfirm("Czy chcesz przesłać konfigurację do urządzenia?") != DialogResult.Yes)
+            if (AppUtil.ShowConfirm(Res.ReaderConfigSendConfirmMessage) != DialogResult.Yes)
             {
                 return;
             }
@@ -420,7 +421,7 @@ namespace Selteno.View
                 Cursor = Cursors.WaitCursor;
                 if (!ReaderUtil.WriteConfiguration(_comPort, reader))
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                 }
             }
             catch (Exception ex)
@@ -442,7 +443,7 @@ namespace Selteno.View
                 return;
             }
 
-            if (AppUtil.ShowConfirm("Czy chcesz przywrócić ustawienia fabryczne urządzenia?") != DialogResult.Yes)
+            if (AppUtil.ShowConfirm(Res.ReaderRestoreDefaultsConfirmMessage) != DialogResult.Yes)
             {
                 return;
             }
@@ -452,7 +453,7 @@ namespace Selteno.View
                 Cursor = Cursors.WaitCursor;
                 if (!ReaderUtil.RestoreDefaults(_comPort, _reader.Password))
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                 }
             }
             catch (Exception ex)
@@ -479,7 +480,7 @@ namespace Selteno.View
                 Cursor = Cursors.WaitCursor;
                 if (!ReaderUtil.ReleaseLockTrigger(_comPort, _reader.Password))
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                 }
             }
             catch (Exception ex)
@@ -501,7 +502,7 @@ namespace Selteno.View
                 return;
             }
 
-            if (AppUtil.ShowConfirm("Czy chcesz wyczyścić maskę zdarzeń urządzenia?") != DialogResult.Yes)
+            if (AppUtil.ShowConfirm(Res.ReaderEventMaskClearConfirmMessage) != DialogResult.Yes)
             {
                 return;
             }
@@ -511,7 +512,7 @@ namespace Selteno.View
                 Cursor = Cursors.WaitCursor;
                 if (!ReaderUtil.EventMaskClear(_comPort, _reader.Password))
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                 }
             }
             catch (Exception ex)
@@ -533,7 +534,7 @@ namespace Selteno.View
                 return;
             }
 
-            if (AppUtil.ShowConfirm("Czy chcesz skasować wszystkie kody w urządzeniu?") != DialogResult.Yes)
+            if (AppUtil.ShowConfirm(Res.ReaderCodesClearConfirmMessage) != DialogResult.Yes)
             {
                 return;
             }
@@ -543,7 +544,7 @@ namespace Selteno.View
                 Cursor = Cursors.WaitCursor;
                 if (!ReaderUtil.CodesClear(_comPort, _reader.Password))
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                 }
             }
             catch (Exception ex)
@@ -571,7 +572,7 @@ namespace Selteno.View
                 List<ReaderCode> records;
                 if (!ReaderUtil.ReadCodes(_comPort, _reader.Password, out records))
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                     return;
                 }
 
@@ -671,7 +672,7 @@ namespace Selteno.View
 
                 if (!finalRes)
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                 }
             }
             catch (Exception ex)
@@ -699,8 +700,7 @@ namespace Selteno.View
                 return;
             }
 
-            if (AppUtil.ShowConfirm(@"Czy chcesz przesłać kody do urządzenia?
-Operacja spowoduje skasowanie obecnych kodów w urządzeniu.") != DialogResult.Yes)
+            if (AppUtil.ShowConfirm(Res.ReaderCodesSendConfirmMessage) != DialogResult.Yes)
             {
                 return;
             }
@@ -720,8 +720,7 @@ Operacja spowoduje skasowanie obecnych kodów w urządzeniu.") != DialogResult.Y
                         if (codeRecords.Count == ReaderUtil.MaxCodeCount)
                         {
                             if (AppUtil.ShowConfirm(string.Format(
-                                    @"Liczba kodów przekracza obsługiwaną liczbę {0}.
-Czy chcesz zaimportować dozwolone {1} kodów?", ReaderUtil.MaxCodeCount, ReaderUtil.MaxCodeCount)) != DialogResult.Yes)
+                                    Res.MaxCodeCountExceeded, ReaderUtil.MaxCodeCount, ReaderUtil.MaxCodeCount)) != DialogResult.Yes)
                             {
                                 return;
                             }
@@ -759,7 +758,7 @@ Czy chcesz zaimportować dozwolone {1} kodów?", ReaderUtil.MaxCodeCount, Reader
                 }
                 if (!res)
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                 }
             }
             catch (Exception ex)
@@ -781,9 +780,7 @@ Czy chcesz zaimportować dozwolone {1} kodów?", ReaderUtil.MaxCodeCount, Reader
                 return;
             }
 
-            if (AppUtil.ShowConfirm(@"Czy chcesz ustawić hasło w urządzeniu?
-
-Ustawienie hasła będzie miało efekt po zrestartowaniu urządzenia.") != DialogResult.Yes)
+            if (AppUtil.ShowConfirm(Res.ReaderPasswordSetConfirmMessage) != DialogResult.Yes)
             {
                 return;
             }
@@ -801,7 +798,7 @@ Ustawienie hasła będzie miało efekt po zrestartowaniu urządzenia.") != Dialo
                 // is sent the old password again.
                 if (!ReaderUtil.PasswordSet(_comPort, lastPassword, _reader.Password))
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                 }
             }
             catch (Exception ex)
@@ -823,7 +820,7 @@ Ustawienie hasła będzie miało efekt po zrestartowaniu urządzenia.") != Dialo
                 return;
             }
 
-            if (AppUtil.ShowConfirm("Czy chcesz usunąć hasło w urządzeniu?") != DialogResult.Yes)
+            if (AppUtil.ShowConfirm(Res.ReaderPasswordClearConfirmMessage) != DialogResult.Yes)
             {
                 return;
             }
@@ -842,7 +839,7 @@ Ustawienie hasła będzie miało efekt po zrestartowaniu urządzenia.") != Dialo
                     return;
                 if (!ReaderUtil.PasswordClear(_comPort, lastPassword))
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                 }
             }
             catch (Exception ex)
@@ -864,7 +861,7 @@ Ustawienie hasła będzie miało efekt po zrestartowaniu urządzenia.") != Dialo
                 return;
             }
 
-            if (AppUtil.ShowConfirm("Czy chcesz przywrócić ustawienia fabryczne?") != DialogResult.Yes)
+            if (AppUtil.ShowConfirm(Res.ReaderPasswordDefaultConfirmMessage) != DialogResult.Yes)
             {
                 return;
             }
@@ -882,7 +879,7 @@ Ustawienie hasła będzie miało efekt po zrestartowaniu urządzenia.") != Dialo
                     return;
                 if (!ReaderUtil.PasswordDefault(_comPort, lastPassword))
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                 }
             }
             catch (Exception ex)
@@ -919,7 +916,7 @@ Ustawienie hasła będzie miało efekt po zrestartowaniu urządzenia.") != Dialo
 
                 if (!Program.MainController.ProcessConfigRequest(ref transaction))
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                     return;
                 }
 
@@ -970,7 +967,7 @@ Ustawienie hasła będzie miało efekt po zrestartowaniu urządzenia.") != Dialo
 
                 if (!Program.MainController.ProcessConfigRequest(ref transaction))
                 {
-                    AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                    AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                     return;
                 }
 
@@ -1005,7 +1002,7 @@ Ustawienie hasła będzie miało efekt po zrestartowaniu urządzenia.") != Dialo
             string codeValue;
             if (!ReaderUtil.ReadCodeValue(_comPort, _baudRate, _reader, out codeValue))
             {
-                AppUtil.ShowWarning("Wystąpił błąd połączenia z urządzeniem lub błąd danych.");
+                AppUtil.ShowWarning(Res.ReaderConnectionFailed);
                 return;
             }
 
@@ -1039,8 +1036,7 @@ Ustawienie hasła będzie miało efekt po zrestartowaniu urządzenia.") != Dialo
                 return;
             }
 
-            if (AppUtil.ShowConfirm(@"Czy zaimportować odczytane kody do bazy?
-Kody już istniejące w bazie nie zostaną zapisane.") != DialogResult.Yes)
+            if (AppUtil.ShowConfirm(Res.ImportCodesConfirmMessage) != DialogResult.Yes)
             {
                 return;
             }
@@ -1157,7 +1153,7 @@ VALUES ({0}, '{1}');", readerId, cardId);
             }
 
             // Runs even after an exception; the count is then 0.
-            AppUtil.ShowInfo(string.Format("Liczba poprawnie zaimportowanych kodów: {0}.", checkedCodeCount));
+            AppUtil.ShowInfo(string.Format(Res.ImportDataSuccess, checkedCodeCount));
         }
 
         #endregion // Button actions
