@@ -85,14 +85,18 @@ namespace Selteno.Util
         #region Connection
 
         /// <summary>
-        /// Reads the register table into RegValues on a port that stays open (the device search).
+        /// Reads the register table into RegValues on a port that stays open (the device search),
+        /// under the controller's port lock as every other transaction.
         /// </summary>
         public bool ReadRecordsAndKeepConnection(int[] register)
         {
             try
             {
-                Connect();
-                RegValues = Read(register[0], register[1]);
+                lock (ReaderController.PortLock)
+                {
+                    Connect();
+                    RegValues = Read(register[0], register[1]);
+                }
                 return true;
             }
             catch (Exception)
@@ -196,8 +200,8 @@ namespace Selteno.Util
 
         /// <summary>
         /// Sends the request with its CRC, waits WriteReadSleepTime, then reads the answer of the
-        /// expected length (5 bytes for an exception). Throws when it is missing, broken or an
-        /// exception.
+        /// expected length (5 bytes for an exception). Throws when it is missing (no answer in time,
+        /// or a read of 0 bytes from a port whose other end hung up), broken or an exception.
         /// </summary>
         private byte[] Request(byte[] request, int answerLength)
         {
@@ -210,7 +214,10 @@ namespace Selteno.Util
             var length = 0;
             while (length < answerLength)
             {
-                length += SerialPort.Read(answer, length, answerLength - length);
+                var read = SerialPort.Read(answer, length, answerLength - length);
+                if (read == 0)
+                    throw new TimeoutException("Modbus: no answer");
+                length += read;
                 if (length >= 2 && (answer[1] & 0x80) != 0)
                     answerLength = 5;
             }

@@ -15,8 +15,9 @@ namespace Selteno.Util
     {
         private const int EventsInterval = 1000; // in ms
 
-        // The serial ports are the machine's, so one lock serves every controller.
-        private static readonly object PortLock = new object();
+        // The serial ports are the machine's, so one lock serves every controller and the device
+        // search (ModbusTransaction.ReadRecordsAndKeepConnection).
+        internal static readonly object PortLock = new object();
         private Thread _thread;
         private DateTime _lastCheck = DateTime.MinValue;
 

@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using BrightIdeasSoftware;
 using Selteno.Data;
@@ -321,5 +324,27 @@ namespace Selteno.Tests
                 Assert.True(ReaderUtil.WriteCodeIndex(Port, "", 0, 0));
             }
         }
+
+        [Fact]
+        public void HangUpDuringAnExchangeFailsTheTransaction()
+        {
+            // A pseudo-terminal whose other end takes the request and closes: the port then reads 0
+            // bytes at once, every time. Run off the port lock, so a hang stays in this test.
+            var master = posix_openpt(2 | 0x100); // O_RDWR | O_NOCTTY
+            Assert.True(master >= 0 && grantpt(master) == 0 && unlockpt(master) == 0);
+            var hangUp = new Thread(() => { read(master, new byte[64], 64); close(master); });
+            hangUp.Start();
+            var transaction = new ModbusTransaction(Marshal.PtrToStringAnsi(ptsname(master)), ReaderUtil.DefBaudRate, ReaderUtil.DefDevAddress, "") { TransactionType = ModbusTransaction.ModbusTranType.MttReaderStatus };
+            var exchange = Task.Run(() => transaction.Execute());
+            Assert.True(exchange.Wait(1000));
+            Assert.False(exchange.Result);
+        }
+
+        [DllImport("libc")] private static extern int posix_openpt(int flags);
+        [DllImport("libc")] private static extern int grantpt(int fd);
+        [DllImport("libc")] private static extern int unlockpt(int fd);
+        [DllImport("libc")] private static extern System.IntPtr ptsname(int fd);
+        [DllImport("libc")] private static extern int read(int fd, byte[] buffer, int count);
+        [DllImport("libc")] private static extern int close(int fd);
     }
 }
